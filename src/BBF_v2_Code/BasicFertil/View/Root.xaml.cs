@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using Verion.Presentation.View;
+using BasicFertil.Core.Estados;
+using Verion.Presentation.View.Extension.XamarinForms;
+using BasicFertil.Core.ViewModel;
+using BasicFertil.View.Popups;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesNodo;
+using BasicFertil.Traducao;
+using Xamarin.Forms;
+
+namespace BasicFertil.View
+{
+    //auxiliar para a mudança de tela manual por não ser mais a ordem do enum
+    public enum TipoTela
+    {
+        Nao_Definida,
+        Figura_Unica,
+        Figura_Dupla
+    }
+
+    public partial class Root
+    {
+         #region Eventos
+        private void TapRootMotor(object sender, EventArgs e)
+        {
+            ModeloApresentacao.BtnMotor(1);
+        }
+        private void TapRootCorte(object sender, EventArgs e)
+        {
+            ModeloApresentacao.BtnCorte(1);
+        }
+        #endregion
+
+        public void MostrarPopup(Popup.ImplementadorPopup enumPopup)
+        {
+            switch (enumPopup)
+            {
+                case Popup.ImplementadorPopup.Nao_Definido:
+                    break;
+                case Popup.ImplementadorPopup.Diagnostico:
+                    _ = Popup.Mostrar<Diagnostico>(_popup.DiagnosticoInicial);
+                    break;
+                case Popup.ImplementadorPopup.NovoProduto:
+                    break;
+                case Popup.ImplementadorPopup.Produtos:
+                    break;
+            }
+        }
+
+        #region Template de configuração do produto
+        private Grid CriarTemplateConfiguracaoProduto()
+        {
+            var painelProduto = new Grid
+            {
+                ColumnDefinitions = Colunas(0.100, 0.150, 0.020, 0.375, 0.020, 0.235, 0.100),
+                RowDefinitions = Linhas(0.095, 0.114, 0.076, 0.114, 0.076, 0.114, 0.076, 0.242, 0.095)
+            };
+
+            var tituloProduto = CriarRotulo(1, 1, "Fonte24BoldCenter", ListaTextos.ConfiguracaoRootProduto);
+            Grid.SetColumnSpan(tituloProduto, 5);
+            painelProduto.Children.Add(tituloProduto);
+            painelProduto.Children.Add(CriarImagem(3, 1, "BasicFertil.Imagens.icone_dose_teorica.png", false));
+            painelProduto.Children.Add(CriarRotulo(3, 3, "Fonte24BoldCenter", "200,00"));
+            painelProduto.Children.Add(CriarRotulo(3, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
+            painelProduto.Children.Add(CriarImagem(5, 1, "BasicFertil.Imagens.icone_dose_real.png", false));
+            painelProduto.Children.Add(CriarRotulo(5, 3, "Fonte24BoldCenter", "200,09"));
+            painelProduto.Children.Add(CriarRotulo(5, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
+
+            var frmBtnTanque = new Frame
+            {
+                StyleClass = new List<string> { "FrameBtnConfigurar" },
+                Content = new ProportionalLabel
+                {
+                    StyleClass = new List<string> { "Fonte28Center" },
+                    Text = ListaTextos.ConfiguracaoRootTanque
+                }
+            };
+            Grid.SetRow(frmBtnTanque, 7);
+            Grid.SetColumn(frmBtnTanque, 1);
+            Grid.SetColumnSpan(frmBtnTanque, 5);
+            frmBtnTanque.SetBinding(VisualElement.BackgroundColorProperty,
+                new Binding("ModeloApresentacao. ConfiguracaoEstadoBtnTanqueProduto", converter: ObterConversor("ConverterNodoBranco"), source: this));
+            var toqueTanque = new TapGestureRecognizer();
+            toqueTanque.SetBinding(TapGestureRecognizer.CommandProperty,
+                new Binding("ModeloApresentacao. BtnTanqueDoProduto", source: this));
+            frmBtnTanque.GestureRecognizers.Add(toqueTanque);
+            painelProduto.Children.Add(frmBtnTanque);
+
+            var frmProduto = new Frame
+            {
+                StyleClass = new List<string> { "FramePadraoProduto" },
+                Content = painelProduto
+            };
+            Grid.SetRow(frmProduto, 0);
+            Grid.SetColumn(frmProduto, 0);
+
+            var painelMotor = CriarGradeNodo();
+            painelMotor.Children.Add(CriarBotaoNodo("ModeloApresentacao.BtnMotores", "ModeloApresentacao.ConfiguracaoEstadoBtnMotor1",
+                "BasicFertil.Imagens.img_motor.png", ListaTextos.RootMotor1, TapRootMotor));
+            painelMotor.Children.Add(CriarImagem(3, 1, "BasicFertil.Imagens.icone_dose_real.png", true));
+            var doseMotor = CriarRotulo(3, 3, "Fonte24Bold", "198,59");
+            doseMotor.HorizontalOptions = LayoutOptions.Center;
+            doseMotor.VerticalOptions = LayoutOptions.Center;
+            painelMotor.Children.Add(doseMotor);
+            painelMotor.Children.Add(CriarRotulo(3, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
+            painelMotor.Children.Add(CriarImagem(5, 1, "BasicFertil.Imagens.icone_giros_motor.png", true));
+            var girosMotor = CriarRotulo(5, 3, "Fonte24Bold", "152");
+            girosMotor.HorizontalOptions = LayoutOptions.Center;
+            girosMotor.VerticalOptions = LayoutOptions.Center;
+            painelMotor.Children.Add(girosMotor);
+            painelMotor.Children.Add(CriarRotulo(5, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootRpm));
+
+            var frmMotor = new Frame
+            {
+                StyleClass = new List<string> { "FramePadraoProduto" },
+                Content = painelMotor
+            };
+            Grid.SetRow(frmMotor, 0);
+            Grid.SetColumn(frmMotor, 2);
+
+            var painelCorte = CriarGradeNodo();
+            painelCorte.Children.Add(CriarBotaoNodo("ModeloApresentacao.BtnCorte", "ModeloApresentacao.ConfiguracaoEstadoBtnCorte",
+                "BasicFertil.Imagens.img_sensor_sessao.png", ListaTextos.ConfiguracaoRootCorte, TapRootCorte));
+
+            var frmCorte = new Frame
+            {
+                StyleClass = new List<string> { "FramePadraoProduto" },
+                Content = painelCorte
+            };
+            Grid.SetRow(frmCorte, 0);
+            Grid.SetColumn(frmCorte, 4);
+
+            var gradeFrames = new Grid
+            {
+                ColumnDefinitions = Colunas(0.294, 0.059, 0.294, 0.059, 0.294),
+                RowDefinitions = Linhas(1)
+            };
+            gradeFrames.Children.Add(frmProduto);
+            gradeFrames.Children.Add(frmMotor);
+            gradeFrames.Children.Add(frmCorte);
+
+            var frameBase = new Frame
+            {
+                StyleClass = new List<string> { "FrameBase" },
+                Content = gradeFrames
+            };
+            Grid.SetColumn(frameBase, 0);
+
+            var raiz = new Grid
+            {
+                ColumnDefinitions = Colunas(0.739, 0.261),
+                RowDefinitions = Linhas(0.846, 0.154)
+            };
+            raiz.Children.Add(frameBase);
+            return raiz;
+        }
+
+        private Grid CriarGradeNodo()
+        {
+            return new Grid
+            {
+                ColumnDefinitions = Colunas(0.100, 0.150, 0.020, 0.375, 0.020, 0.235, 0.100),
+                RowDefinitions = Linhas(0.076, 0.530, 0.045, 0.114, 0.045, 0.114, 0.076)
+            };
+        }
+
+        private BotaoNodo CriarBotaoNodo(string caminhoComando, string caminhoEstado, string imagem, string texto, EventHandler aoTocar)
+        {
+            var botao = new BotaoNodo();
+            Grid.SetRow(botao, 1);
+            Grid.SetColumn(botao, 1);
+            Grid.SetColumnSpan(botao, 5);
+            botao.SetBinding(BotaoNodo.ComandoProperty, new Binding(caminhoComando, source: this));
+            botao.SetBinding(BotaoNodo.EstaPressionadoProperty,
+                new Binding(caminhoEstado, converter: ObterConversor("conversorEstadosDoBotaoParaBooleano"), source: this));
+            botao.SetValue(BotaoNodo.ImagemProperty, imagem);
+            botao.SetValue(BotaoNodo.ParamentroComandoProperty, "1");
+            botao.Tapped += aoTocar;
+            botao.SetValue(BotaoNodo.TextoProperty, texto);
+            return botao;
+        }
+
+        private static ProportionalLabel CriarRotulo(int linha, int coluna, string estilo, string texto)
+        {
+            var rotulo = new ProportionalLabel
+            {
+                StyleClass = new List<string> { estilo },
+                Text = texto
+            };
+            Grid.SetRow(rotulo, linha);
+            Grid.SetColumn(rotulo, coluna);
+            return rotulo;
+        }
+
+        private static ImageVerion CriarImagem(int linha, int coluna, string fonte, bool centralizarVertical)
+        {
+            var imagem = new ImageVerion { Source = fonte };
+            if (centralizarVertical)
+                imagem.VerticalOptions = LayoutOptions.Center;
+            Grid.SetRow(imagem, linha);
+            Grid.SetColumn(imagem, coluna);
+            return imagem;
+        }
+
+        private IValueConverter ObterConversor(string chave)
+        {
+            if (Resources != null && Resources.TryGetValue(chave, out var conversor))
+                return (IValueConverter)conversor;
+            return (IValueConverter)Xamarin.Forms.Application.Current.Resources[chave];
+        }
+
+        private static ColumnDefinitionCollection Colunas(params double[] pesos)
+        {
+            var colunas = new ColumnDefinitionCollection();
+            foreach (var peso in pesos)
+                colunas.Add(new ColumnDefinition { Width = new GridLength(peso, GridUnitType.Star) });
+            return colunas;
+        }
+
+        private static RowDefinitionCollection Linhas(params double[] pesos)
+        {
+            var linhas = new RowDefinitionCollection();
+            foreach (var peso in pesos)
+                linhas.Add(new RowDefinition { Height = new GridLength(peso, GridUnitType.Star) });
+            return linhas;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+using BasicFertil.Core.ViewModel;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace BasicFertil.View
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
+    {
+    }
+}

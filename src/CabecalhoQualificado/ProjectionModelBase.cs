@@ -1,0 +1,6 @@
+namespace CabecalhoQualificado
+{
+    public class ProjectionModelBase
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace CabecalhoQualificado
+{
+    public class SistemaCoordenada
+    {
+        public SistemaCoordenada(PontoGeografico origem) {
+            Origem = origem;
+        }
+        public PontoGeografico Origem { get; private set; }
+    }
+}

@@ -1,0 +1,51 @@
+using BasicFertil.Core.ViewModel.PopUp;
+using System.Threading;
+using System.Threading.Tasks;
+using Solribex;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+using Xamarin.Forms.Xaml;
+
+namespace BasicFertil.View.PopUp
+{
+
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class AvisoDeVelocidadeTrabalhoPopUp : PopUpPosicionavel, PresenterBase<AvisoDeVelocidadeTrabalhoPopUpViewModel, Void, Void>
+    {
+        public AvisoDeVelocidadeTrabalhoPopUp(AvisoDeVelocidadeTrabalhoPopUpViewModel viewModel)
+        {
+            ModeloApresentacao = viewModel;
+
+            BindingContext = ModeloApresentacao;
+            InitializeComponent();
+
+
+        }
+        public AvisoDeVelocidadeTrabalhoPopUpViewModel ModeloApresentacao { get; }
+
+        string PresenterHandle.Title => Title;
+        public void Dispose() { }
+
+
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default) =>
+           ModeloApresentacao.RunAsync(input, context, cancellationToken);
+
+
+
+        protected override bool OnBackButtonPressed()
+        {
+
+            ModeloApresentacao.VoltarComBackButtonPressAsync(Void.Value, true);
+
+            return true;
+        }
+
+        protected override bool OnBackgroundClicked()
+        {
+            ModeloApresentacao.VoltarComBackButtonPressAsync(Void.Value, true);
+
+            return true;
+        }
+        
+    }
+}

@@ -1,0 +1,28 @@
+using System.Threading;
+using System.Threading.Tasks;
+using BasicFertil.Core.ViewModel.Configuracao;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
+using Xamarin.Forms.Xaml;
+
+namespace BasicFertil.View.Configuracao
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ConfiguracaoDeInstalacao : PresenterBase<ConfiguracaoDeInstalacaoViewModel, Void, Void>
+    {
+        public ConfiguracaoDeInstalacao(ConfiguracaoDeInstalacaoViewModel viewModel)
+        {
+            BindingContext = ModeloApresentacao = viewModel;
+            InitializeComponent();
+        }
+        public ConfiguracaoDeInstalacaoViewModel ModeloApresentacao { get; }
+        public void Dispose()
+        {
+        }
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
+        {
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using BasicFertil.Controller;
+using BasicFertil.Core.Controller;
+using BasicFertil.Core.ViewModel.Configuracao;
+using BasicFertil.Core.ViewModel.Configuracao.ContextoUC;
+using BasicFertil.Localizacao;
+using BasicFertil.SeletorDeTemplate;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using BasicFertil.Core.View;
+using Xamarin.Forms.Xaml;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
+using Verion;
+using Verion.Validation;
+using BasicFertil.Core.ViewModel.ContextoUC;
+using Verion.Presentation.View.Components.XamarinForms;
+using Verion.Mathematics.Infrastructure.Shapefile;
+using Verion.Mathematics.Infrastructure.Shapefile.DBase;
+using Void = Verion.Void;
+
+namespace BasicFertil.View.Configuracao
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class DoseTeorica : ContentPageComEntryEdit, PresenterBase<DoseTeoricaViewModel, Void, Void>
+    {
+        public DoseTeorica(DoseTeoricaViewModel viewModel) : base(viewModel?.NavigationController)
+        {
+            Requires.NotNull(viewModel, nameof(viewModel));
+
+            BindingContext = ModeloApresentacao = viewModel;
+
+            InitializeComponent();
+        }
+
+        public DoseTeoricaViewModel ModeloApresentacao { get; }
+
+        public void Dispose()
+        {
+        }
+
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
+        {
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
+        }
+
+        private async void ImportarShape(object sender, EventArgs e)
+        {
+            ShapeUI.Clear();
+
+            var fileTypeShp = new FilePickerFileType(
+                new Dictionary<DevicePlatform, IEnumerable<string>>
+                {
+                    { DevicePlatform.iOS, new[] { "shp" } },
+                    { DevicePlatform.Android, new[] { "shp" } },
+                    { DevicePlatform.UWP, new[] { ".shp" } },
+                    { DevicePlatform.macOS, new[] { "shp" } },
+                });
+
+            var fileTypeDbf = new FilePickerFileType(
+                new Dictionary<DevicePlatform, IEnumerable<string>>
+                {
+                    { DevicePlatform.iOS, new[] { "dbf" } },
+                    { DevicePlatform.Android, new[] { "dbf" } },
+                    { DevicePlatform.UWP, new[] { ".dbf" } },
+                    { DevicePlatform.macOS, new[] { "dbf" } },
+                });
+            
+            var resultShape = await FilePicker.PickAsync(new PickOptions
+            {
+                PickerTitle = "Selecione um Arquivo .shp",
+                FileTypes = fileTypeShp
+            })
+            .WithSync();
+
+            var resultAttributes = await FilePicker.PickAsync(new PickOptions
+            {
+                PickerTitle = "Selecione um Arquivo .dbf",
+                FileTypes = fileTypeDbf
+            })
+            .WithSync();
+
+            if (resultShape != null && resultAttributes != null)
+            {
+                var streamShape = await resultShape.OpenReadAsync().WithSync();
+                var streamAttributes = await resultAttributes.OpenReadAsync().WithSync();
+                var shapeMap = ShapefileParser.ReadShapeFile(streamShape, streamAttributes, out DbfReadSession session);
+                ShapeUI.LoadShapefile(shapeMap);
+                ShapeUI.Centralize();
+            }
+        }
+
+        private void ZoomIn(object sender, EventArgs e)
+        {
+            ShapeUI.ZoomIn();
+        }
+
+        private void ZoomOut(object sender, EventArgs e)
+        {
+            ShapeUI.ZoomOut();
+        }
+
+        private void Centralize(object sender, EventArgs e)
+        {
+            ShapeUI.Centralize();
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Threading.Tasks;
+using BasicFertil.Core.UseCase;
+using BasicFertil.Core.ViewModel;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.Components.XamarinForms;
+using Verion.Presentation.View.Factory.XamarinForms;
+using Verion.Presentation.View.Home;
+using Verion.Presentation.View.UseCase;
+using Xamarin.Forms;
+
+namespace BasicFertil.View
+{
+    public partial class ProduitList : PresenterBase<UserProduit, Void, ProduitListViewModel>
+    {
+        public ProduitList()
+        {
+            InitializeComponent();
+        }
+
+        private async Task<Void> Init(UserProduit parentValues)
+        {
+            return await Task.FromResult(Void.Instance);
+        }
+
+        protected override async Task<Void> Start(UserProduit parentValues)
+        {
+            await Init(parentValues);
+
+
+            return Void.Instance;
+        }
+    }
+}
