@@ -2,21 +2,21 @@ using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
 using BasicFertil.SeletorDeTemplate;
-using Solribex.Presentation.View.Components.XamarinForms;
+using Verion.Presentation.View.Components.XamarinForms;
 using BasicFertil.Core.ViewModel.Configuracao;
-using Solribex.Presentation.View.UseCase;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.Layout.XamarinForms;
+using Verion.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.Layout.XamarinForms;
 using BasicFertil.Conversor;
 using BasicFertil.Traducao;
 
 namespace BasicFertil.View.Configuracao
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class DoseTeorica : ContentPageComEntryEdit, PresenterBase<DoseTeoricaViewModel, Solribex.Void, Solribex.Void>
+    public partial class DoseTeorica : ContentPageComEntryEdit, PresenterBase<DoseTeoricaViewModel, Verion.Void, Verion.Void>
     {
         string PresenterHandle.Title { get => base.Title; }
 
@@ -55,7 +55,7 @@ namespace BasicFertil.View.Configuracao
             frameEntry.SetValue(Grid.ColumnProperty, 5);
             frameEntry.StyleClass = new List<string> {"FrameDoEntry"};
             var entryDose = new ProportionalNumericEntry();
-            entryDose.SetBinding(Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericEntry.NumberProperty, new Binding("ModeloApresentacao.NumDoseTeorica", source: DoseTeoricaView));
+            entryDose.SetBinding(Verion.Presentation.View.Layout.XamarinForms.Controls.NumericEntry.NumberProperty, new Binding("ModeloApresentacao.NumDoseTeorica", source: DoseTeoricaView));
             entryDose.SetValue(Entry.PlaceholderProperty, ListaTextos.DoseTeoricaTaxaFixa);
             entryDose.StyleClass = new List<string> {"TextNumericEntry"};
             frameEntry.SetValue(ContentView.ContentProperty, entryDose);

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Solribex.Presentation.View.UseCase;
-using Solribex.Presentation.View.Components.XamarinForms;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.UseCase;
+using Verion.Presentation.View.Components.XamarinForms;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
 using BasicFertil.Core.ViewModel;
 using BasicFertil.Traducao;
 
@@ -11,7 +11,7 @@ namespace BasicFertil.View
 {
 
     [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, Solribex.Void, Solribex.Void>
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
 
         private Grid CriarTemplateOperacaoTanque()
@@ -71,7 +71,7 @@ namespace BasicFertil.View
                 RowDefinitions = Linhas(0.291, 0.190, 0.291)
             };
 
-            var imagemDoseReal = new ImageSolribex
+            var imagemDoseReal = new ImageVerion
             {
                 Source = ImageSource.FromFile("BasicFertil.Imagens.icone_dose_real.png")
             };
@@ -97,7 +97,7 @@ namespace BasicFertil.View
             Grid.SetColumn(siglaDoseReal, 4);
             gradeDoses.Children.Add(siglaDoseReal);
 
-            var imagemDoseTeorica = new ImageSolribex
+            var imagemDoseTeorica = new ImageVerion
             {
                 Source = ImageSource.FromFile("BasicFertil.Imagens.icone_dose_teorica.png")
             };

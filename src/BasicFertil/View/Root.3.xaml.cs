@@ -1,26 +1,26 @@
 using System;
 using System.Collections.Generic;
-using Solribex.Presentation.View.UseCase;
-using Solribex.Presentation.Extension;
-using Solribex.Presentation.View;
+using Verion.Presentation.View.UseCase;
+using Verion.Presentation.Extension;
+using Verion.Presentation.View;
 using BasicFertil.Core.ViewModel;
-using Solribex.Extension;
+using Verion.Extension;
 using BasicFertil.TecladoNumerico.Utilidades;
-using Solribex.Presentation.View.Popup.ModoOperacaoFertilizadoraPage;
+using Verion.Presentation.View.Popup.ModoOperacaoFertilizadoraPage;
 using BasicFertil.ParametroControlador;
 using BasicFertil.Conversor;
 using Xamarin.Forms;
-using Solribex.Presentation.View.Layout.Feedback;
+using Verion.Presentation.View.Layout.Feedback;
 using BasicFertil.Core.Dominio.Backup;
 using BasicFertil.Core.Estados;
 using BasicFertil.View.Alertas;
-using Solribex.Presentation.View.Mask.Data;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesNodo;
+using Verion.Presentation.View.Mask.Data;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesNodo;
 using BasicFertil.Traducao;
 using System.Drawing;
 using Size = Xamarin.Forms.Size;
-using Void = Solribex.Void;
+using Void = Verion.Void;
 using BasicFertil.View.Clicks;
 
 namespace BasicFertil.View
@@ -57,7 +57,7 @@ namespace BasicFertil.View
                         StyleClass = new List<string> { "Fonte24BoldCenter" },
                         Text = ListaTextos.ConfiguracaoRootProduto
                     }, 1, 1, 5),
-                    NaCelula(new ImageSolribex
+                    NaCelula(new ImageVerion
                     {
                         Source = ImageSource.FromFile("BasicFertil.Imagens.icone_dose_teorica.png")
                     }, 3, 1),
@@ -71,7 +71,7 @@ namespace BasicFertil.View
                         StyleClass = new List<string> { "Fonte18BoldCenter" },
                         Text = ListaTextos.ConfiguracaoRootDoseSigla
                     }, 3, 5),
-                    NaCelula(new ImageSolribex
+                    NaCelula(new ImageVerion
                     {
                         Source = ImageSource.FromFile("BasicFertil.Imagens.icone_dose_real.png")
                     }, 5, 1),
@@ -112,7 +112,7 @@ namespace BasicFertil.View
                 Children =
                 {
                     btnMotor,
-                    NaCelula(new ImageSolribex
+                    NaCelula(new ImageVerion
                     {
                         Source = ImageSource.FromFile("BasicFertil.Imagens.icone_dose_real.png"),
                         VerticalOptions = LayoutOptions.Center
@@ -129,7 +129,7 @@ namespace BasicFertil.View
                         StyleClass = new List<string> { "Fonte18BoldCenter" },
                         Text = ListaTextos.ConfiguracaoRootDoseSigla
                     }, 3, 5),
-                    NaCelula(new ImageSolribex
+                    NaCelula(new ImageVerion
                     {
                         Source = ImageSource.FromFile("BasicFertil.Imagens.icone_giros_motor.png"),
                         VerticalOptions = LayoutOptions.Center
@@ -183,7 +183,7 @@ namespace BasicFertil.View
                 Children =
                 {
                     btnDisco,
-                    NaCelula(new ImageSolribex
+                    NaCelula(new ImageVerion
                     {
                         Source = ImageSource.FromFile("BasicFertil.Imagens.icone_giros_motor.png"),
                         VerticalOptions = LayoutOptions.Center

@@ -4,18 +4,18 @@ using BasicFertil.Traducao;
 using BasicFertil.Core.ViewModel;
 using BasicFertil.Core.Estados;
 using System.Collections.Generic;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex;
-using Solribex.Presentation.View.Layout.XamarinForms.UtilsView;
-using Solribex.Presentation.View.Components.XamarinForms;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion;
+using Verion.Presentation.View.Layout.XamarinForms.UtilsView;
+using Verion.Presentation.View.Components.XamarinForms;
 using Rg.Plugins.Popup.Events;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View.UseCase;
 using BasicFertil.Core.ViewModel.Sucesso;
 using BasicFertil.View.Popups;
 
 namespace BasicFertil.View
 {
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, Solribex.Void, Solribex.Void>
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
         private Grid CriarConteudoTemplateOperacao()
         {
@@ -141,9 +141,9 @@ namespace BasicFertil.View
             return frame;
         }
 
-        private ImageSolribex CriarImagem(string arquivo, int linha, int coluna)
+        private ImageVerion CriarImagem(string arquivo, int linha, int coluna)
         {
-            var imagem = new ImageSolribex { Source = arquivo };
+            var imagem = new ImageVerion { Source = arquivo };
             Grid.SetRow(imagem, linha);
             Grid.SetColumn(imagem, coluna);
             return imagem;

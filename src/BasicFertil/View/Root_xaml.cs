@@ -7,8 +7,6 @@ using Xamarin.Forms.Xaml;
 using BasicFertil.Core.ViewModel;
 
 using BasicFertil.SeletorDeTemplate;
-using BasicFertil.ViewModels;
-using Verion.Generic;
 
 using BasicFertil.Conversor;
 using BasicFertil.View.PopUp;

@@ -1,7 +1,7 @@
 using BasicFertil.Core.ViewModel.Avaliacao;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 
 namespace BasicFertil.View.Avaliacao;

@@ -2,10 +2,10 @@ using BasicFertil.Core.ViewModel.Configuracao;
 using BasicFertil.Traducao;
 using System;
 using System.Collections.Generic;
-using Solribex.Presentation.View.Layout.XamarinForms;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View.Layout.XamarinForms;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -13,9 +13,9 @@ using Xamarin.Forms.Xaml;
 #nullable disable
 namespace BasicFertil.View.Configuracao
 {
-    public partial class ConfigurarProduto : ContentPageComEntryEdit, PresenterBase<ConfigurarProdutoViewModel, Solribex.Void, Solribex.Void>
+    public partial class ConfigurarProduto : ContentPageComEntryEdit, PresenterBase<ConfigurarProdutoViewModel, Verion.Void, Verion.Void>
     {
-        string Solribex.Presentation.View.PresenterHandle.Title 
+        string Verion.Presentation.View.PresenterHandle.Title 
         { 
             get => base.Title;
         }

@@ -1,9 +1,9 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
-using Solribex.Validation;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
+using Verion.Validation;
 using BasicFertil.Core.ViewModel.Configuracao;
 using Xamarin.Forms.Xaml;
 

@@ -1,9 +1,9 @@
 using BasicFertil.Core.ViewModel.EditarDados;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.Layout.XamarinForms;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalhos;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View;
+using Verion.Presentation.View.Layout.XamarinForms;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalhos;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

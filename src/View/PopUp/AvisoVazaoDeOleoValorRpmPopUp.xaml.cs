@@ -1,8 +1,8 @@
 using BasicFertil.Core.ViewModel;
 using BasicFertil.Core.ViewModel.PopUp;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms.Xaml;
@@ -28,7 +28,7 @@ namespace BasicFertil.View.PopUp
 
         }
 
-        public Task<Void> RunAsync(Void input, Solribex.Presentation.View.PresentationExecutionContext context, CancellationToken cancellationToken = default(CancellationToken))
+        public Task<Void> RunAsync(Void input, Verion.Presentation.View.PresentationExecutionContext context, CancellationToken cancellationToken = default(CancellationToken))
         {
             return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }

@@ -4,13 +4,13 @@ using BasicFertil.Core.Servico;
 using BasicFertil.Traducao;
 using System;
 using System.Collections.Generic;
-using Solribex.Infrastructure.Mathematics.Geometry;
-using Solribex.Infrastructure.Mathematics.Geometry.Fluid;
-using Solribex.Mathematics.Infrastructure;
-using Solribex.Presentation.View.Components.XamarinForms;
-using Solribex.Presentation.View.Layout.Figma;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.UseCase;
+using Verion.Infrastructure.Mathematics.Geometry;
+using Verion.Infrastructure.Mathematics.Geometry.Fluid;
+using Verion.Mathematics.Infrastructure;
+using Verion.Presentation.View.Components.XamarinForms;
+using Verion.Presentation.View.Layout.Figma;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -18,7 +18,7 @@ using static BasicFertil.Traducao.ListaTextos;
 namespace BasicFertil.View
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, Solribex.Void, Solribex.Void>
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
         public Root()
         {
@@ -87,7 +87,7 @@ namespace BasicFertil.View
                 RowDefinitions = Linhas(0.291, 0.190, 0.291)
             };
 
-            var imagemDoseReal = new ImageSolribex
+            var imagemDoseReal = new ImageVerion
             {
                 Source = ImageSource.FromFile("BasicFertil.Imagens.icone_dose_real.png")
             };
@@ -113,7 +113,7 @@ namespace BasicFertil.View
             Grid.SetColumn(labelSiglaDoseReal, 4);
             gridDose.Children.Add(labelSiglaDoseReal);
 
-            var imagemDoseTeorica = new ImageSolribex
+            var imagemDoseTeorica = new ImageVerion
             {
                 Source = ImageSource.FromFile("BasicFertil.Imagens.icone_dose_teorica.png")
             };

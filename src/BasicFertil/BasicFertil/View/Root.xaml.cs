@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using BasicFertil.Core.ViewModel;
 using BasicFertil.Traducao;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesNodo;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesNodo;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
@@ -11,11 +11,11 @@ namespace BasicFertil.View
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage,
-        Solribex.Presentation.View.UseCase.PresenterBase<RootViewModel, Solribex.Void, Solribex.Void>,
-        Solribex.Presentation.View.UseCase.Presenter<Solribex.Void, Solribex.Void>,
-        Solribex.Presentation.View.UseCase.LifecycleStep<Solribex.Void, Solribex.Void>,
+        Verion.Presentation.View.UseCase.PresenterBase<RootViewModel, Verion.Void, Verion.Void>,
+        Verion.Presentation.View.UseCase.Presenter<Verion.Void, Verion.Void>,
+        Verion.Presentation.View.UseCase.LifecycleStep<Verion.Void, Verion.Void>,
         System.IDisposable,
-        Solribex.Presentation.View.PresenterHandle
+        Verion.Presentation.View.PresenterHandle
     {
         private Grid CriarTemplateRoot()
         {
@@ -140,9 +140,9 @@ namespace BasicFertil.View
             return moldura;
         }
 
-        private static ImageSolribex CriarImagem(int linha, int coluna, string fonte, bool centralizar)
+        private static ImageVerion CriarImagem(int linha, int coluna, string fonte, bool centralizar)
         {
-            var imagem = new ImageSolribex { Source = fonte };
+            var imagem = new ImageVerion { Source = fonte };
             Grid.SetRow(imagem, linha);
             Grid.SetColumn(imagem, coluna);
             if (centralizar)

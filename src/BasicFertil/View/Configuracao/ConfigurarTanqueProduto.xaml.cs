@@ -9,12 +9,12 @@ using BasicFertil.Conversor;
 using BasicFertil.Core.ViewModel.Configuracao;
 using BasicFertil.Traducao;
 
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalhos;
-using Solribex.Presentation.View.UseCase;
-using Solribex.Validation;
-using Void = Solribex.Void;
+using Verion.Presentation.View;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalhos;
+using Verion.Presentation.View.UseCase;
+using Verion.Validation;
+using Void = Verion.Void;
 
 namespace BasicFertil.View.Configuracao
 {

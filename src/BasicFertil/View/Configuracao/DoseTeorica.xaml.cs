@@ -1,14 +1,14 @@
 using System.Collections.Generic;
 using BasicFertil.Core.ViewModel.Configuracao;
 using BasicFertil.Traducao;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
 namespace BasicFertil.View.Configuracao {
 
-	public partial class DoseTeorica : ContentPageComEntryEdit, PresenterBase<DoseTeoricaViewModel, Solribex.Void, Solribex.Void> {
+	public partial class DoseTeorica : ContentPageComEntryEdit, PresenterBase<DoseTeoricaViewModel, Verion.Void, Verion.Void> {
 
 		private sealed partial class TemplateDoseTeorica {
 

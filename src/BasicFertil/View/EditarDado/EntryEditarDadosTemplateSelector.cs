@@ -17,7 +17,7 @@ namespace BasicFertil.View.EditarDado
             => item is EnumNumOuTexto e
                 ? e switch
                 {
-                    EnumNumOuTexto.Num => Numero,
+                    EnumNumOuTexto.Numero => Numero,
                     EnumNumOuTexto.Texto => Texto,
                     _ => throw new System.InvalidOperationException(
                         "Template não encontrado")

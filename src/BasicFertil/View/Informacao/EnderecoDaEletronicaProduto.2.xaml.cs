@@ -1,15 +1,15 @@
 using BasicFertil.Core.ViewModel.Informacao;
 using System.Collections.Generic;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View.Informacao
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class EnderecoDaEletronicaProduto : ContentPage, PresenterBase<EnderecoDaEletronicaProdutoViewModel, Solribex.Void, Solribex.Void>, Presenter<Solribex.Void, Solribex.Void>, LifecycleStep<Solribex.Void, Solribex.Void>, System.IDisposable, PresenterHandle
+    public partial class EnderecoDaEletronicaProduto : ContentPage, PresenterBase<EnderecoDaEletronicaProdutoViewModel, Verion.Void, Verion.Void>, Presenter<Verion.Void, Verion.Void>, LifecycleStep<Verion.Void, Verion.Void>, System.IDisposable, PresenterHandle
     {
         private DataTemplate CriarTemplateDeEnderecos()
         {

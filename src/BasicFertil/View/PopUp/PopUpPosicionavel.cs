@@ -1,6 +1,6 @@
 using Rg.Plugins.Popup.Pages;
 
-using Solribex.Validation;
+using Verion.Validation;
 
 using Xamarin.Forms;
 

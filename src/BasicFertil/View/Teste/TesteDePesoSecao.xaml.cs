@@ -1,11 +1,11 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using BasicFertil.Core.ViewModel.Teste;
-using Void = Solribex.Void;
-using Solribex.Validation;
+using Void = Verion.Void;
+using Verion.Validation;
 
 namespace BasicFertil.View.Teste {
 

@@ -1,9 +1,9 @@
 using System.Threading;
 using System.Threading.Tasks;
 using BasicFertil.Core.ViewModel.Configuracao;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View.Configuracao

@@ -5,13 +5,13 @@ namespace BasicFertil.View
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
-    using Solribex.Presentation.View;
-    using Solribex.Presentation.View.Components.XamarinForms;
-    using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesComImagem;
-    using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesPower;
-    using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.IndicadoresFlutuantes;
-    using Solribex.Presentation.View.UseCase;
-    using Solribex.View.Widget;
+    using Verion.Presentation.View;
+    using Verion.Presentation.View.Components.XamarinForms;
+    using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesComImagem;
+    using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesPower;
+    using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.IndicadoresFlutuantes;
+    using Verion.Presentation.View.UseCase;
+    using Verion.View.Widget;
     using Xamarin.Essentials;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
@@ -20,7 +20,7 @@ namespace BasicFertil.View
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root :
         ContentPage,
-        PresenterBase<RootViewModel, Solribex.Void, Solribex.Void>
+        PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
         private Grid CriarAreaDeOperacao()
         {

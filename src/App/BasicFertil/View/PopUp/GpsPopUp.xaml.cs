@@ -2,9 +2,9 @@ namespace BasicFertil.View.PopUp {
     using System.Threading;
     using System.Threading.Tasks;
     using BasicFertil.Core.ViewModel.PopUp;
-    using Solribex;
-    using Solribex.Presentation.View;
-    using Solribex.Presentation.View.UseCase;
+    using Verion;
+    using Verion.Presentation.View;
+    using Verion.Presentation.View.UseCase;
     using Xamarin.Forms.Xaml;
 
     [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -1,6 +1,6 @@
-using Solribex;
-using Solribex.Presentation.View; 
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View; 
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using BasicFertil.Core.ViewModel.PopUp;

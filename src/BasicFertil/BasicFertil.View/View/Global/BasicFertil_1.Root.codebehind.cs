@@ -1,14 +1,14 @@
 using BasicFertil.Conversor;
 using BasicFertil.Core.ViewModel;
 using BasicFertil.SeletorDeTemplate;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View
 {
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, Solribex.Void, Solribex.Void>
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
         string PresenterHandle.Title => base.Title;
 

@@ -1,12 +1,12 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using BasicFertil.Core.ViewModel.PopUp;
-using Void = Solribex.Void;
+using Void = Verion.Void;
 
 namespace BasicFertil.View.PopUp
 {

@@ -4,14 +4,14 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using BasicFertil.Core.ViewModel.Avaliacao;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View.UseCase;
 
-using Solribex;
+using Verion;
 
 namespace BasicFertil.View.Avaliacao
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class AvaliarCalibracaoProduto : ContentPage, PresenterBase<AvaliarCalibracaoProdutoViewModel, Solribex.Void, Solribex.Void>
+    public partial class AvaliarCalibracaoProduto : ContentPage, PresenterBase<AvaliarCalibracaoProdutoViewModel, Verion.Void, Verion.Void>
     {
         public AvaliarCalibracaoProduto()
         {

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using BasicFertil.Core.ViewModel;
 using BasicFertil.Core.ViewModel.Entrada;
 using BasicFertil.Traducao;
-using Solribex.Presentation.View.Components.XamarinForms;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View.Components.XamarinForms;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
@@ -12,7 +12,7 @@ using Xamarin.Forms.Xaml;
 namespace BasicFertil.View
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, Solribex.Void, Solribex.Void>
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
         private readonly ConverterRoot listaConversoraDeList = new ConverterRoot();
 
@@ -114,7 +114,7 @@ namespace BasicFertil.View
                 RowDefinitions = Linhas(0.291, 0.190, 0.291)
             };
 
-            var imagemDoseReal = new ImageSolribex
+            var imagemDoseReal = new ImageVerion
             {
                 Source = "BasicFertil.Imagens.icone_dose_real.png"
             };
@@ -132,7 +132,7 @@ namespace BasicFertil.View
             Grid.SetColumn(rotuloSiglaDoseReal, 4);
             gradeDoses.Children.Add(rotuloSiglaDoseReal);
 
-            var imagemDoseTeorica = new ImageSolribex
+            var imagemDoseTeorica = new ImageVerion
             {
                 Source = "BasicFertil.Imagens.icone_dose_teorica.png"
             };

@@ -4,20 +4,20 @@ using BasicFertil.Core.Estados;
 using BasicFertil.Core.Estados.FabricaEstados;
 using BasicFertil.Core.ViewModel;
 using BasicFertil.Traducao;
-using Solribex.Presentation.View.Layout.XamarinForms;
+using Verion.Presentation.View.Layout.XamarinForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Solribex.Presentation.View.UseCase;
-using Solribex;
-using ProportionalLabel = Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalLabel;
-using ImageSolribex = Solribex.Presentation.View.Layout.XamarinForms.Controls.ImageSolribex;
-using TankSpreaderUI = Solribex.Presentation.View.Components.XamarinForms.TankSpreaderUI;
+using Verion.Presentation.View.UseCase;
+using Verion;
+using ProportionalLabel = Verion.Presentation.View.Layout.XamarinForms.Controls.ProportionalLabel;
+using ImageVerion = Verion.Presentation.View.Layout.XamarinForms.Controls.ImageVerion;
+using TankSpreaderUI = Verion.Presentation.View.Components.XamarinForms.TankSpreaderUI;
 
 namespace BasicFertil.View
 {
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("View\\Root.xaml")]
     [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    public partial class Root : global::Xamarin.Forms.ContentPage, global::Solribex.Presentation.View.UseCase.PresenterBase<global::BasicFertil.Core.ViewModel.RootViewModel, global::Solribex.Void, global::Solribex.Void>
+    public partial class Root : global::Xamarin.Forms.ContentPage, global::Verion.Presentation.View.UseCase.PresenterBase<global::BasicFertil.Core.ViewModel.RootViewModel, global::Verion.Void, global::Verion.Void>
     {
         private DataTemplate CriarTemplateOperacaoTanque()
         {
@@ -107,7 +107,7 @@ namespace BasicFertil.View
                 gridDoses.ColumnDefinitions = (ColumnDefinitionCollection)new ColumnDefinitionCollectionTypeConverter().ConvertFromInvariantString("0.184*, 0.026*, 0.476*, 0.026*, 0.288*");
                 gridDoses.RowDefinitions = (RowDefinitionCollection)new RowDefinitionCollectionTypeConverter().ConvertFromInvariantString("0.291*, 0.190*, 0.291*");
 
-                var imagemDoseReal = new ImageSolribex
+                var imagemDoseReal = new ImageVerion
                 {
                     Source = "BasicFertil.Imagens.icone_dose_real.png"
                 };
@@ -133,7 +133,7 @@ namespace BasicFertil.View
                 Grid.SetColumn(labelSiglaDoseReal, 4);
                 gridDoses.Children.Add(labelSiglaDoseReal);
 
-                var imagemDoseTeorica = new ImageSolribex
+                var imagemDoseTeorica = new ImageVerion
                 {
                     Source = "BasicFertil.Imagens.icone_dose_teorica.png"
                 };

@@ -3,12 +3,12 @@ using System.Threading.Tasks;
 using BasicFertil.Conversor;
 using BasicFertil.Core.ViewModel.Configuracao;
 using BasicFertil.Traducao;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalhos;
-using Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalhos;
+using Verion.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

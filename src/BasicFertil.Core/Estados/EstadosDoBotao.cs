@@ -1,0 +1,11 @@
+namespace BasicFertil.Core.Estados
+{
+    public enum EstadosDoBotao
+    {
+        EstadoNormal,
+        Atencao,
+        Desabilitado,
+        Erro,
+        Pressionado
+    }
+}

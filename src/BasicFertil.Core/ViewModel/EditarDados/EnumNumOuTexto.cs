@@ -1,0 +1,8 @@
+namespace BasicFertil.Core.ViewModel.EditarDados
+{
+    public enum EnumNumOuTexto
+    {
+        Numero,
+        Texto
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for Rg.Plugins.Popup (Rg.Plugins.Popup.Enums.MoveAnimationOptions).
+namespace Rg.Plugins.Popup.Enums
+{
+    public enum MoveAnimationOptions
+    {
+        Center,
+        Left,
+        Right,
+        Top,
+        Bottom
+    }
+}
