@@ -317,8 +317,9 @@ namespace Xamarin.Forms
             }
         }
 
-        // Rough: star rows 40 high, star columns 120 wide; absolute as given; auto and implicit tracks (no definitions) as their
-        // largest child; plus spacing and padding.
+        // Rough, as Xamarin.Forms measures a grid without constraints: absolute tracks as given, auto and implicit tracks (no
+        // definitions) as their largest child, star tracks proportional to their weights so that each holds its largest child
+        // (when no child sits in a star track: 40 per star row, 120 per star column); plus spacing and padding.
         protected override SizeRequest OnMeasure(double widthConstraint, double heightConstraint)
         {
             var children = Children.ToArray();
@@ -328,13 +329,20 @@ namespace Xamarin.Forms
             return new SizeRequest(new Size(width + padding.HorizontalThickness, height + padding.VerticalThickness));
         }
 
-        static double MeasureTracks(List<GridLength> defined, View[] children, bool rows, double star, double spacing)
+        static double MeasureTracks(List<GridLength> defined, View[] children, bool rows, double emptyStar, double spacing)
         {
             int count = Math.Max(defined.Count, Math.Max(1, children.Select(c => rows ? GetRow(c) + GetRowSpan(c) : GetColumn(c) + GetColumnSpan(c)).DefaultIfEmpty(0).Max()));
             var childSizes = ChildSizes(children, count, rows);
+            double unit = 0;
+            for (int i = 0; i < defined.Count; i++)
+                if (defined[i].IsStar && defined[i].Value > 0)
+                    unit = Math.Max(unit, childSizes[i] / defined[i].Value);
             double total = spacing * (count - 1);
             for (int i = 0; i < count; i++)
-                total += i >= defined.Count || defined[i].IsAuto ? childSizes[i] : defined[i].IsAbsolute ? defined[i].Value : star;
+            {
+                var length = i < defined.Count ? defined[i] : GridLength.Auto;
+                total += length.IsAuto ? childSizes[i] : length.IsAbsolute ? length.Value : unit > 0 ? unit * length.Value : emptyStar;
+            }
             return total;
         }
     }

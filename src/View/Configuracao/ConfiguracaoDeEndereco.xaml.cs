@@ -1,5 +1,3 @@
-using BasicFertil.Core.Model;
-using BasicFertil.Core.Services;
 using BasicFertil.Core.ViewModel.Configuracao;
 using System;
 using System.Threading;

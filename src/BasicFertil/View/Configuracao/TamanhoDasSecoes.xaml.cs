@@ -3,7 +3,6 @@ using System.Threading.Tasks ;
 using BasicFertil.Core.ViewModel.Configuracao ;
 using BasicFertil.Traducao ;
 using Verion.Presentation.View ;
-using BasicFertil.Core.DominioModelo;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
