@@ -1,5 +1,7 @@
+using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using BasicFertil.Core.Estados;
 using PropertyChanged;
 using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
@@ -24,6 +26,21 @@ namespace BasicFertil.Core.ViewModel
             if (fechar)
                 Concluir(resultado);
             return Task.CompletedTask;
+        }
+
+        // Runs another screen through the NavigationController, with the button that opened it pressed meanwhile.
+        protected async Task<TSaida> AbrirAsync<TEntrada, TSaida>(PresentationModelBase<TEntrada, TSaida> tela, TEntrada entrada,
+            NavigationAction acao, Action<EstadosDoBotao> estadoDoBotao = null)
+        {
+            estadoDoBotao?.Invoke(EstadosDoBotao.Pressionado);
+            try
+            {
+                return await NavigationController.RunAsync(tela, entrada, acao);
+            }
+            finally
+            {
+                estadoDoBotao?.Invoke(EstadosDoBotao.EstadoNormal);
+            }
         }
     }
 }

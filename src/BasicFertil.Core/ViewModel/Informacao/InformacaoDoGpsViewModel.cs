@@ -1,0 +1,12 @@
+using Verion.Presentation.View.UseCase;
+using Void = Verion.Void;
+
+namespace BasicFertil.Core.ViewModel.Informacao
+{
+    public class InformacaoDoGpsViewModel : ModeloApresentacao<Void, Void>
+    {
+        public InformacaoDoGpsViewModel(NavigationController navigationController) : base(navigationController)
+        {
+        }
+    }
+}
