@@ -39,6 +39,8 @@ namespace Host
 
             // What the platform project does: LoadApplication(new App()), then starts it and shows its main page
             // (Appearing is sent once: setting MainPage may have sent it already).
+            // A device starts with no popup on the screen (the popup stack is one per process).
+            PopupNavigation.Instance.PopAllAsync(false);
             Aplicativo = new BasicFertil.App();
             Aplicativo.SendStart();
             Aplicativo.MainPage?.SendAppearing();
