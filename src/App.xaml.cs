@@ -6,6 +6,7 @@ using BasicFertil.Core.ViewModel.Informacao;
 using BasicFertil.Core.ViewModel.PopUp;
 using BasicFertil.Core.ViewModel.Teste;
 using BasicFertil.View;
+using BasicFertil.View.Avaliacao;
 using BasicFertil.View.Configuracao;
 using BasicFertil.View.Informacao;
 using BasicFertil.View.PopUp;
@@ -38,55 +39,67 @@ namespace BasicFertil
             var avisoTesteRpmPopUp = new AvisoTesteRpmPopUpViewModel(navegacao);
             var avisoTesteDePesoPopUp = new AvisoTesteDePesoPopUpViewModel(navegacao);
 
-            var configuracaoDeEndereco = new ConfiguracaoDeEnderecoViewModel(navegacao);
-            var configuracaoEnderecoDisco = new ConfiguracaoEnderecoDiscoViewModel(navegacao);
-            var configuracaoEnderecoSensorDeTrabalho = new ConfiguracaoEnderecoSensorDeTrabalhoViewModel(navegacao);
-            var corteEnderecoPopUp = new CorteEnderecoPopUpViewModel(navegacao);
-            var discoEnderecoPopUp = new DiscoEnderecoPopUpViewModel(navegacao);
-            var sensorDeTrabalhoPopUp = new SensorDeTrabalhoPopUpViewModel(navegacao);
+            var configuracaoDeEndereco = new ConfiguracaoDeEnderecoViewModel(navegacao, configuracao);
+            var configuracaoEnderecoDisco = new ConfiguracaoEnderecoDiscoViewModel(navegacao, configuracao);
+            var configuracaoEnderecoSensorDeTrabalho = new ConfiguracaoEnderecoSensorDeTrabalhoViewModel(navegacao, configuracao);
+            var corteEnderecoPopUp = new CorteEnderecoPopUpViewModel(navegacao, configuracaoDeEndereco);
+            var discoEnderecoPopUp = new DiscoEnderecoPopUpViewModel(navegacao, configuracaoEnderecoDisco);
+            var sensorDeTrabalhoPopUp = new SensorDeTrabalhoPopUpViewModel(navegacao, configuracaoEnderecoSensorDeTrabalho);
 
-            var faixaDeErroDaDose = new FaixaDeErroDaDoseViewModel(navegacao);
-            var inerciaDoCorteDeSecao = new InerciaDoCorteDeSecaoViewModel(navegacao);
-            var configuracaoDeControle = new ConfiguracaoDeControleViewModel(navegacao);
-            var configuracaoDePulsos = new ConfiguracaoDePulsosViewModel(navegacao);
-            var configurarTanqueProduto = new ConfigurarTanqueProdutoViewModel(navegacao);
-            var encherTanque = new EncherTanqueViewModel(navegacao);
+            var faixaDeErroDaDose = new FaixaDeErroDaDoseViewModel(navegacao, configuracao);
+            var inerciaDoCorteDeSecao = new InerciaDoCorteDeSecaoViewModel(navegacao, configuracao);
+            var configuracaoDeControle = new ConfiguracaoDeControleViewModel(navegacao, configuracao);
+            var configuracaoDePulsos = new ConfiguracaoDePulsosViewModel(navegacao, configuracao);
+            var configurarTanqueProduto = new ConfigurarTanqueProdutoViewModel(navegacao, configuracao);
+            var encherTanque = new EncherTanqueViewModel(navegacao, configuracao);
             var distanciaEntreGpsAplicacao = new DistanciaEntreGpsAplicacaoViewModel<object, object>(navegacao);
             var tamanhoDasSecoes = new TamanhoDasSecoesViewModel<object, object>(navegacao);
-            var configurarSecao = new ConfigurarSecaoViewModel(navegacao);
-            var doseTeorica = new DoseTeoricaViewModel(navegacao);
-            var configurarVelocidadeDeTrabalho = new ConfigurarVelocidadeDeTrabalhoViewModel(navegacao);
-            var informacaoDoSistema = new InformacaoDoSistemaViewModel(navegacao);
-            var informacaoDoGps = new InformacaoDoGpsViewModel(navegacao);
+            var configurarSecao = new ConfigurarSecaoViewModel(navegacao, configuracao, tamanhoDasSecoes, distanciaEntreGpsAplicacao);
+            var doseTeorica = new DoseTeoricaViewModel(navegacao, configuracao);
+            var configurarVelocidadeDeTrabalho = new ConfigurarVelocidadeDeTrabalhoViewModel(navegacao, configuracao, avisoDeVelocidadeTrabalhoPopUp);
+            var informacaoDoSistema = new InformacaoDoSistemaViewModel(navegacao, configuracao, typeof(App).Assembly.GetName().Version.ToString(3));
+            var informacaoDoGps = new InformacaoDoGpsViewModel(navegacao, controladorDoFertil);
             var avaliarCalibracaoProduto = new AvaliarCalibracaoProdutoViewModel(navegacao);
             var avaliarCalibracaoSecao = new AvaliarCalibracaoSecaoViewModel(navegacao);
-            var estimarVazaoOleo = new EstimarVazaoOleoViewModel(navegacao);
-            var testeDeRpmMaximo = new TesteDeRpmMaximoViewModel(navegacao);
-            var testeDeCalibracao = new TesteDeCalibracaoViewModel(navegacao);
-            var testeDePesoSecao = new TesteDePesoSecaoViewModel(navegacao);
+            var estimarVazaoOleo = new EstimarVazaoOleoViewModel(navegacao, configuracao, avisoVazaoDeOleoValorRpmPopUp, avisoVazaoDeOleoCilindradaPopUp,
+                avisoVazaoDeOleoVazaoPopUp);
+            var testeDeRpmMaximo = new TesteDeRpmMaximoViewModel(navegacao, configuracao, estimarVazaoOleo);
+            var testeDeCalibracao = new TesteDeCalibracaoViewModel(navegacao, configuracao);
+            var testeDePesoSecao = new TesteDePesoSecaoViewModel(navegacao, configuracao);
 
-            var enderecoDaEletronicaDisco = new EnderecoDaEletronicaDiscoViewModel(navegacao);
-            var enderecoDaEletronicaSensorDeTrabalho = new EnderecoDaEletronicaSensorDeTrabalhoViewModel(navegacao);
-            var motorConfiguracaoAvancadaPopUp = new MotorConfiguracaoAvancadaPopUpViewModel(navegacao);
-            var produtoConfiguracaoAvancadaPopUp = new ProdutoConfiguracaoAvancadaPopUpViewModel(navegacao);
-            var enderecoDaEletronicaProduto = new EnderecoDaEletronicaProdutoViewModel(navegacao);
+            var enderecoDaEletronicaDisco = new EnderecoDaEletronicaDiscoViewModel(navegacao, configuracao, discoEnderecoPopUp);
+            var enderecoDaEletronicaSensorDeTrabalho = new EnderecoDaEletronicaSensorDeTrabalhoViewModel(navegacao, configuracao, sensorDeTrabalhoPopUp);
+            var motorConfiguracaoAvancadaPopUp = new MotorConfiguracaoAvancadaPopUpViewModel(navegacao, configuracaoDeControle, configuracaoDePulsos,
+                configuracaoDeEndereco);
+            var produtoConfiguracaoAvancadaPopUp = new ProdutoConfiguracaoAvancadaPopUpViewModel(navegacao, configuracaoDeControle, configuracaoDePulsos,
+                configuracaoDeEndereco);
+            var enderecoDaEletronicaProduto = new EnderecoDaEletronicaProdutoViewModel(navegacao, configuracao, controladorDoFertil,
+                motorConfiguracaoAvancadaPopUp, corteEnderecoPopUp);
 
-            var configurarControleDoDiscoDistribuicao = new ConfigurarControleDoDiscoDistribuicaoViewModel(navegacao);
-            var configurarSensorDeTrabalho = new ConfigurarSensorDeTrabalhoViewModel(navegacao);
-            var configurarProduto = new ConfigurarProdutoViewModel(navegacao);
-            var configuracaoDeInstalacao = new ConfiguracaoDeInstalacaoViewModel(navegacao);
+            var configurarControleDoDiscoDistribuicao = new ConfigurarControleDoDiscoDistribuicaoViewModel(navegacao, configuracao,
+                enderecoDaEletronicaDisco);
+            var configurarSensorDeTrabalho = new ConfigurarSensorDeTrabalhoViewModel(navegacao, configuracao,
+                enderecoDaEletronicaSensorDeTrabalho, avisoDeSensorTrabalhoPopUp);
+            var configurarProduto = new ConfigurarProdutoViewModel(navegacao, configuracao, configurarTanqueProduto, configurarSecao,
+                enderecoDaEletronicaProduto, faixaDeErroDaDose, configuracaoDeControle);
+            var configuracaoDeInstalacao = new ConfiguracaoDeInstalacaoViewModel(navegacao, configuracao, configurarProduto,
+                configurarSensorDeTrabalho, configurarControleDoDiscoDistribuicao);
 
-            var sistemaPopUp = new SistemaPopUpViewModel(navegacao);
-            var gpsPopUp = new GpsPopUpViewModel(navegacao);
-            var motorRootPopUp = new MotorRootPopUpViewModel(navegacao);
-            var controladorRootPopUp = new ControladorRootPopUpViewModel(navegacao);
-            var produtoRootConfiguracaoAvancadaPopUp = new ProdutoRootConfiguracaoAvancadaPopUpViewModel(navegacao);
-            var rootProdutoPopUp = new RootProdutoPopUpViewModel(navegacao);
-            var rootDiscoPopUp = new RootDiscoPopUpViewModel(navegacao);
-            var rootCortePopUp = new RootCortePopUpViewModel(navegacao);
-            var tanqueRootOperacaoPopUp = new TanqueRootOperacaoPopUpViewModel(navegacao);
+            var sistemaPopUp = new SistemaPopUpViewModel(navegacao, configuracaoDeInstalacao, configurarSensorDeTrabalho,
+                configurarVelocidadeDeTrabalho, informacaoDoSistema);
+            var gpsPopUp = new GpsPopUpViewModel(navegacao, informacaoDoGps);
+            var motorRootPopUp = new MotorRootPopUpViewModel(navegacao, avisoTesteCalibracaoPopUp, avisoTesteRpmPopUp, avisoTesteDePesoPopUp,
+                testeDeCalibracao, testeDeRpmMaximo, testeDePesoSecao, avaliarCalibracaoProduto, motorConfiguracaoAvancadaPopUp);
+            var controladorRootPopUp = new ControladorRootPopUpViewModel(navegacao, avisoTesteDePesoPopUp, testeDePesoSecao, motorConfiguracaoAvancadaPopUp);
+            var produtoRootConfiguracaoAvancadaPopUp = new ProdutoRootConfiguracaoAvancadaPopUpViewModel(navegacao, faixaDeErroDaDose, inerciaDoCorteDeSecao);
+            var rootProdutoPopUp = new RootProdutoPopUpViewModel(navegacao, avaliarCalibracaoProduto, configurarTanqueProduto,
+                produtoRootConfiguracaoAvancadaPopUp);
+            var rootDiscoPopUp = new RootDiscoPopUpViewModel(navegacao, configurarControleDoDiscoDistribuicao, configuracaoEnderecoDisco);
+            var rootCortePopUp = new RootCortePopUpViewModel(navegacao, configuracaoDeEndereco);
+            var tanqueRootOperacaoPopUp = new TanqueRootOperacaoPopUpViewModel(navegacao, encherTanque);
 
-            var root = new RootViewModel(navegacao);
+            var root = new RootViewModel(navegacao, controladorDoFertil, sistemaPopUp, gpsPopUp, motorRootPopUp, controladorRootPopUp,
+                rootProdutoPopUp, rootCortePopUp, rootDiscoPopUp, tanqueRootOperacaoPopUp, doseTeorica, configurarTanqueProduto);
 
             Registrar(avisoDeSensorTrabalhoPopUp, new AvisoDeSensorTrabalhoPopUp(avisoDeSensorTrabalhoPopUp));
             Registrar(avisoDeVelocidadeTrabalhoPopUp, new AvisoDeVelocidadeTrabalhoPopUp(avisoDeVelocidadeTrabalhoPopUp));
@@ -113,16 +126,27 @@ namespace BasicFertil
             Registrar(distanciaEntreGpsAplicacao, new DistanciaEntreGpsAplicacao(distanciaEntreGpsAplicacao));
             Registrar(tamanhoDasSecoes, new TamanhoDasSecoes(tamanhoDasSecoes));
             Registrar(configurarSecao, new ConfigurarSecao(configurarSecao));
+            Registrar(doseTeorica, new DoseTeorica(doseTeorica));
             Registrar(estimarVazaoOleo, new EstimarVazaoOleo(estimarVazaoOleo));
             Registrar(testeDePesoSecao, new TesteDePesoSecao(testeDePesoSecao));
+            Registrar(testeDeCalibracao, new TesteDeCalibracao(testeDeCalibracao));
+            Registrar(testeDeRpmMaximo, new TesteDeRpmMaximo(testeDeRpmMaximo));
+            Registrar(configurarVelocidadeDeTrabalho, new ConfigurarVelocidadeDeTrabalho(configurarVelocidadeDeTrabalho));
+            Registrar(informacaoDoSistema, new InformacaoDoSistema(informacaoDoSistema));
+            Registrar(informacaoDoGps, new InformacaoDoGps(informacaoDoGps));
+            Registrar(avaliarCalibracaoProduto, new AvaliarCalibracaoProduto(avaliarCalibracaoProduto));
+            Registrar(avaliarCalibracaoSecao, new AvaliarCalibracaoSecao(avaliarCalibracaoSecao));
 
             Registrar(enderecoDaEletronicaDisco, new EnderecoDaEletronicaDisco(enderecoDaEletronicaDisco, discoEnderecoPopUpTela));
             Registrar(enderecoDaEletronicaSensorDeTrabalho, new EnderecoDaEletronicaSensorDeTrabalho(enderecoDaEletronicaSensorDeTrabalho, sensorTrabalhoPopUpTela));
             var motorConfiguracaoAvancadaPopUpTela = Registrar(motorConfiguracaoAvancadaPopUp, new MotorConfiguracaoAvancadaPopUp(motorConfiguracaoAvancadaPopUp));
+            Registrar(enderecoDaEletronicaProduto, new EnderecoDaEletronicaProduto(enderecoDaEletronicaProduto, motorConfiguracaoAvancadaPopUpTela,
+                corteEnderecoPopUpTela));
             var produtoConfiguracaoAvancadaPopUpTela = Registrar(produtoConfiguracaoAvancadaPopUp, new ProdutoConfiguracaoAvancadaPopUp(produtoConfiguracaoAvancadaPopUp));
 
             Registrar(configurarControleDoDiscoDistribuicao, new ConfigurarControleDoDiscoDistribuicao(configurarControleDoDiscoDistribuicao));
             Registrar(configurarSensorDeTrabalho, new ConfigurarSensorDeTrabalho(configurarSensorDeTrabalho));
+            Registrar(configurarProduto, new ConfigurarProduto(configurarProduto));
             Registrar(configuracaoDeInstalacao, new ConfiguracaoDeInstalacao(configuracaoDeInstalacao));
 
             MainPage = new NavigationPage(Registrar(root, new Root(

@@ -12,10 +12,10 @@ using Verion.Presentation.View;
 using Verion.Presentation.View.Layout.XamarinForms;
 using BasicFertil.Conversor;
 using BasicFertil.Traducao;
+using Label = Xamarin.Forms.Label;
 
 namespace BasicFertil.View.Configuracao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DoseTeorica : ContentPageComEntryEdit, PresenterBase<DoseTeoricaViewModel, Verion.Void, Verion.Void>
     {
         string PresenterHandle.Title { get => base.Title; }

@@ -1,4 +1,3 @@
-using BasicFertil.Core.Service;
 using BasicFertil.Core.ViewModel;
 using System;
 using Verion;
@@ -9,11 +8,9 @@ using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View
 {
-    [XamlFilePath("View\\Root.xaml")]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class Root : ContentPage, UseCase.PresenterBase<RootViewModel, Verion.Void, Verion.Void>
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
-        private sealed partial class ComponentScope
+        private partial class ComponentScope
         {
             internal object[] parentValues;
             internal Root root;

@@ -10,11 +10,10 @@ using BasicFertil.Traducao;
 namespace BasicFertil.View
 {
 
-    [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
 
-        private Grid CriarTemplateOperacaoTanque()
+        private Grid CriarTemplateOperacaoTanqueComDisco()
         {
             var frmOperacaoTanque = new Frame
             {
@@ -81,9 +80,9 @@ namespace BasicFertil.View
 
             var valorDoseReal = new ProportionalLabel
             {
-                StyleClass = new List<string> { "Fonte38BoldCenter" },
-                Text = "200,38"
+                StyleClass = new List<string> { "Fonte38BoldCenter" }
             };
+            valorDoseReal.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.DoseAplicada", stringFormat: "{0:N2}", source: this));
             Grid.SetRow(valorDoseReal, 0);
             Grid.SetColumn(valorDoseReal, 2);
             gradeDoses.Children.Add(valorDoseReal);
@@ -107,9 +106,9 @@ namespace BasicFertil.View
 
             var valorDoseTeorica = new ProportionalLabel
             {
-                StyleClass = new List<string> { "Fonte38BoldCenter" },
-                Text = "200,00"
+                StyleClass = new List<string> { "Fonte38BoldCenter" }
             };
+            valorDoseTeorica.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Configuracao.DoseTeorica", stringFormat: "{0:N2}", source: this));
             Grid.SetRow(valorDoseTeorica, 2);
             Grid.SetColumn(valorDoseTeorica, 2);
             gradeDoses.Children.Add(valorDoseTeorica);
@@ -236,22 +235,6 @@ namespace BasicFertil.View
                 return (T)valor;
 
             return (T)Application.Current.Resources[chave];
-        }
-
-        private static RowDefinitionCollection Linhas(params double[] pesos)
-        {
-            var linhas = new RowDefinitionCollection();
-            foreach (var peso in pesos)
-                linhas.Add(new RowDefinition { Height = new GridLength(peso, GridUnitType.Star) });
-            return linhas;
-        }
-
-        private static ColumnDefinitionCollection Colunas(params double[] pesos)
-        {
-            var colunas = new ColumnDefinitionCollection();
-            foreach (var peso in pesos)
-                colunas.Add(new ColumnDefinition { Width = new GridLength(peso, GridUnitType.Star) });
-            return colunas;
         }
     }
 

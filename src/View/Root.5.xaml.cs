@@ -13,10 +13,9 @@ using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
-        private sealed partial class m
+        private sealed partial class m : ComponentScope
         {
             internal object LoadDataTemplate()
             {
@@ -119,9 +118,9 @@ namespace BasicFertil.View
 
                 var lblDoseReal = new ProportionalLabel
                 {
-                    StyleClass = new List<string> { "Fonte38BoldCenter" },
-                    Text = "200,38"
+                    StyleClass = new List<string> { "Fonte38BoldCenter" }
                 };
+                lblDoseReal.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.DoseAplicada", stringFormat: "{0:N2}", source: root));
                 Grid.SetRow(lblDoseReal, 0);
                 Grid.SetColumn(lblDoseReal, 2);
                 gridDoses.Children.Add(lblDoseReal);
@@ -145,9 +144,9 @@ namespace BasicFertil.View
 
                 var lblDoseTeorica = new ProportionalLabel
                 {
-                    StyleClass = new List<string> { "Fonte38BoldCenter" },
-                    Text = "200,00"
+                    StyleClass = new List<string> { "Fonte38BoldCenter" }
                 };
+                lblDoseTeorica.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Configuracao.DoseTeorica", stringFormat: "{0:N2}", source: root));
                 Grid.SetRow(lblDoseTeorica, 2);
                 Grid.SetColumn(lblDoseTeorica, 2);
                 gridDoses.Children.Add(lblDoseTeorica);

@@ -12,10 +12,11 @@ using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 
 namespace Host
 {
-    public sealed class Dispositivo : IDisposable
+    public sealed class Dispositivo : IDisposable, IPlatformServices
     {
         const string Comandos =
             "comandos: show | tap <número|x:Name|texto|comando> | type <x:Name|placeholder> <texto> | pick <arquivo> | back | wait <ms> | quit";
@@ -41,6 +42,7 @@ namespace Host
             // (Appearing is sent once: setting MainPage may have sent it already).
             // A device starts with no popup on the screen (the popup stack is one per process).
             PopupNavigation.Instance.PopAllAsync(false);
+            Device.PlatformServices = this;
             Aplicativo = new BasicFertil.App();
             Aplicativo.SendStart();
             Aplicativo.MainPage?.SendAppearing();
@@ -48,6 +50,11 @@ namespace Host
         }
 
         public Application Aplicativo { get; }
+
+        // Application.Quit() ends the app: the host stops reading commands.
+        public bool Encerrado { get; private set; }
+
+        void IPlatformServices.QuitApplication() => Encerrado = true;
 
         // The top page: the top modal if any, else the NavigationPage's CurrentPage, else MainPage.
         public Page PaginaAtual
@@ -163,8 +170,7 @@ namespace Host
             var alvo = ProcurarAlvo(leitura, chave);
             if (alvo == null)
             {
-                if (!AlternarCaixa(leitura, chave))
-                    saida.AppendLine("alvo não encontrado: " + chave);
+                saida.AppendLine("alvo não encontrado: " + chave);
                 return;
             }
 
@@ -184,6 +190,10 @@ namespace Host
                     Disparar(() => reconhecedor.SendTapped(alvo.Vista));
                 if (alvo.Vista is Button botao)
                     Disparar(botao.SendClicked);
+                if (alvo.Vista is CheckBox caixa)
+                    Disparar(() => caixa.IsChecked = !caixa.IsChecked);
+                if (alvo.Vista is RadioButton opcao)
+                    Disparar(() => opcao.IsChecked = true);
             }
 
             Bombear();
@@ -228,23 +238,6 @@ namespace Host
 
             var dentro = new HashSet<Element>(Leitura.Descendentes(elemento));
             return alvos.FirstOrDefault(a => a.Vista != null && dentro.Contains(a.Vista));
-        }
-
-        // A CheckBox has no tap target; `tap <x:Name>` on one ticks it, as a finger would.
-        static bool AlternarCaixa(Leitura leitura, string chave)
-        {
-            foreach (var tela in leitura.Telas.Reverse())
-            {
-                var caixa = Leitura.ProcurarPorNome(tela, chave).OfType<CheckBox>().FirstOrDefault();
-                if (caixa != null)
-                {
-                    if (caixa.IsEnabled)
-                        caixa.IsChecked = !caixa.IsChecked;
-                    return true;
-                }
-            }
-
-            return false;
         }
 
         void Digitar(string resto, StringBuilder saida)
@@ -314,7 +307,8 @@ namespace Host
                 var partes = candidato.Split('\n');
                 foreach (var tela in leitura.Telas.Reverse())
                 {
-                    entrada = Leitura.ProcurarPorNome(tela, partes[0]).OfType<Entry>().FirstOrDefault()
+                    entrada = Leitura.ProcurarPorNome(tela, partes[0])
+                            .Select(e => e as Entry ?? Leitura.Descendentes(e).OfType<Entry>().FirstOrDefault()).FirstOrDefault(e => e != null)
                         ?? Leitura.Descendentes(tela).OfType<Entry>()
                             .FirstOrDefault(e => string.Equals(e.Placeholder, partes[0], StringComparison.OrdinalIgnoreCase));
                     if (entrada != null)

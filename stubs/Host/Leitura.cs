@@ -76,7 +76,7 @@ namespace Host
         public override string ToString() => string.Join("\n", linhas);
 
         public static bool EhAlvo(Element e) =>
-            e is Button || (e is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
+            e is Button || e is CheckBox || e is RadioButton || (e is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
 
         public static bool Visivel(Element e) => !(e is VisualElement ve) || ve.IsVisible;
 
@@ -148,10 +148,6 @@ namespace Host
                     if (arquivo != null)
                         Escrever(nivel, "(imagem " + arquivo + ")");
                     return;
-                case CheckBox caixa:
-                    var nome = NomeDe(caixa);
-                    Escrever(nivel, (caixa.IsChecked ? "[x]" : "[ ]") + (nome == null ? "" : " " + nome));
-                    return;
             }
 
             foreach (var filho in e.LogicalChildren.ToList())
@@ -186,6 +182,10 @@ namespace Host
         {
             if (alvo is Button botao && !string.IsNullOrWhiteSpace(botao.Text))
                 yield return botao.Text.Trim();
+            if (alvo is CheckBox caixa)
+                yield return (caixa.IsChecked ? "[x]" : "[ ]") + (NomeDe(caixa) == null ? "" : " " + NomeDe(caixa));
+            if (alvo is RadioButton opcao)
+                yield return (opcao.IsChecked ? "(o) " : "( ) ") + (NomeDe(opcao) ?? opcao.Content?.ToString() ?? "");
             foreach (var filho in alvo.LogicalChildren.ToList())
             {
                 foreach (var texto in TextosSemAlvos(filho))

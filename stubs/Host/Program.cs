@@ -32,6 +32,11 @@ namespace Host
                 var saida = dispositivo.Executar(linha);
                 if (saida.Length > 0)
                     Console.WriteLine(saida);
+                if (dispositivo.Encerrado)
+                {
+                    Console.WriteLine("(aplicativo encerrado)");
+                    break;
+                }
             }
 
             return 0;

@@ -119,5 +119,7 @@ namespace Xamarin.Forms
         }
 
         public void SendStart() => OnStart();
+
+        public void Quit() => Device.PlatformServices?.QuitApplication();
     }
 }

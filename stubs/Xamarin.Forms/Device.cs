@@ -18,6 +18,9 @@ namespace Xamarin.Forms
 
         public static string RuntimePlatform => Android;
 
+        // Set by the platform (the host): what Application.Quit asks of it.
+        public static Internals.IPlatformServices PlatformServices { get; set; }
+
         internal static void CaptureMainContext() => s_mainContext = SynchronizationContext.Current;
 
         public static bool IsInvokeRequired => s_mainContext != null && SynchronizationContext.Current != s_mainContext;

@@ -18,5 +18,20 @@ namespace BasicFertil.Tests
             Assert.Contains("Diurno", tela);
             Assert.Contains("→ ModeloApresentacao.BtnPopUpConfiguracaoSistema", tela);
         }
+    
+        [Fact]
+        public void BackNoEditorENaPaginaVoltaSemGravar()
+        {
+            using var dispositivo = new Dispositivo();
+            dispositivo.Executar("tap BtnTanqueDoProduto");
+            dispositivo.Executar("type \"Capacidade do tanque (kg)\" 900");
+
+            Assert.Contains("[entrada Capacidade do tanque (kg): 800]", dispositivo.Executar("back"));
+            var tela = dispositivo.Executar("back");
+
+            Assert.StartsWith("== Root ==", tela);
+            Assert.DoesNotContain("BtnTanqueDoProduto {", tela);
+            Assert.Contains("[entrada Capacidade do tanque (kg): 800]", dispositivo.Executar("tap BtnTanqueDoProduto"));
+        }
     }
 }

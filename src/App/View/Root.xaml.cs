@@ -8,10 +8,7 @@ namespace BasicFertil.View
 
     using BasicFertil.Core.ViewModel;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root: ContentPage, PresenterBase<RootViewModel, Void, Void>
     {
-        public Root()
-        { }
     }
 }

@@ -19,7 +19,10 @@ namespace BasicFertil.Core.ViewModel
 
         public NavigationController NavigationController { get; }
 
-        public ICommand BtnVoltar { get; }
+        // The hardware back button on a page does what its Voltar does.
+        protected override void AoCancelar() => BtnVoltar.Execute(null);
+
+        public ICommand BtnVoltar { get; protected set; }
 
         public Task VoltarComBackButtonPressAsync(TOut resultado, bool fechar)
         {

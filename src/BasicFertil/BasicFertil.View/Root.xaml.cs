@@ -10,7 +10,6 @@ namespace BasicFertil.View
     /// <summary>
     /// The root page.
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Void, Void>
     {
     }

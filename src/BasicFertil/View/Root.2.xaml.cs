@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BasicFertil.Presentation;
 using BasicFertil.SeletorDeTemplate;
 using BasicFertil.Traducao;
 using PropertyChanged;
@@ -16,32 +15,8 @@ using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage, PresenterBase<Core.ViewModel.RootViewModel, Verion.Void, Verion.Void>
     {
-        public Root()
-        {
-            InitializeComponent();
-        }
-
-        #region Botoes Tap
-
-        public void TapRootMotor(object sender, EventArgs args)
-        {
-            Core.ViewModel.RootViewModel.Root.SelecionarMotorChild();
-        }
-
-        public void TapRootCorte(object sender, EventArgs args)
-        {
-            Core.ViewModel.RootViewModel.Root.SelecionarCorteChild();
-        }
-
-        public void TapRootDisco(object sender, EventArgs args)
-        {
-            Core.ViewModel.RootViewModel.Root.SelecionarDsicoChild();
-        }
-        #endregion
-
         #region Grid 
         public static readonly BindableProperty MergePaddingProperty = BindableProperty.CreateAttached(
                                                     nameof(Padding), typeof(double), typeof(Grid), 100d);

@@ -1,27 +1,17 @@
 using System;
 using System.Collections.Generic;
 using Verion.Presentation.View.UseCase;
-using Verion.Presentation.Extension;
 using Verion.Presentation.View;
 using BasicFertil.Core.ViewModel;
-using Verion.Extension;
-using BasicFertil.TecladoNumerico.Utilidades;
-using Verion.Presentation.View.Popup.ModoOperacaoFertilizadoraPage;
-using BasicFertil.ParametroControlador;
 using BasicFertil.Conversor;
 using Xamarin.Forms;
-using Verion.Presentation.View.Layout.Feedback;
-using BasicFertil.Core.Dominio.Backup;
 using BasicFertil.Core.Estados;
-using BasicFertil.View.Alertas;
-using Verion.Presentation.View.Mask.Data;
 using Verion.Presentation.View.Layout.XamarinForms.Controls;
 using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesNodo;
 using BasicFertil.Traducao;
 using System.Drawing;
 using Size = Xamarin.Forms.Size;
 using Void = Verion.Void;
-using BasicFertil.View.Clicks;
 
 namespace BasicFertil.View
 {
@@ -240,13 +230,6 @@ namespace BasicFertil.View
         private static RowDefinitionCollection Linhas(string definicao)
         {
             return (RowDefinitionCollection)new RowDefinitionCollectionTypeConverter().ConvertFromInvariantString(definicao);
-        }
-
-        private IValueConverter ObterConversor(string chave)
-        {
-            if (Resources != null && Resources.TryGetValue(chave, out var recurso))
-                return (IValueConverter)recurso;
-            return (IValueConverter)Application.Current.Resources[chave];
         }
     }
 }

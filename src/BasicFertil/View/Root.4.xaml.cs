@@ -6,12 +6,8 @@ using BasicFertil.Core.Estados;
 using System.Collections.Generic;
 using Verion.Presentation.View.Layout.XamarinForms.Controls;
 using Verion;
-using Verion.Presentation.View.Layout.XamarinForms.UtilsView;
 using Verion.Presentation.View.Components.XamarinForms;
-using Rg.Plugins.Popup.Events;
 using Verion.Presentation.View.UseCase;
-using BasicFertil.Core.ViewModel.Sucesso;
-using BasicFertil.View.Popups;
 
 namespace BasicFertil.View
 {
@@ -52,10 +48,14 @@ namespace BasicFertil.View
                 RowDefinitions = CriarLinhas(0.291, 0.190, 0.291)
             };
             gradeDose.Children.Add(CriarImagem("BasicFertil.Imagens.icone_dose_real.png", 0, 0));
-            gradeDose.Children.Add(CriarTextoPosicionado("200,38", 0, 2, "Fonte38BoldCenter"));
+            var doseReal = CriarTextoPosicionado("", 0, 2, "Fonte38BoldCenter");
+            doseReal.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.DoseAplicada", stringFormat: "{0:N2}", source: this));
+            gradeDose.Children.Add(doseReal);
             gradeDose.Children.Add(CriarTextoPosicionado(ListaTextos.OperacaoRootDoseSigla, 0, 4, "Fonte28Center"));
             gradeDose.Children.Add(CriarImagem("BasicFertil.Imagens.icone_dose_teorica.png", 2, 0));
-            gradeDose.Children.Add(CriarTextoPosicionado("200,00", 2, 2, "Fonte38BoldCenter"));
+            var doseTeorica = CriarTextoPosicionado("", 2, 2, "Fonte38BoldCenter");
+            doseTeorica.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Configuracao.DoseTeorica", stringFormat: "{0:N2}", source: this));
+            gradeDose.Children.Add(doseTeorica);
             gradeDose.Children.Add(CriarTextoPosicionado(ListaTextos.OperacaoRootDoseSigla, 2, 4, "Fonte28Center"));
 
             var frameDose = new Frame

@@ -1,14 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
 using BasicFertil.Core.ViewModel;
-using BasicFertil.View.Page;
 using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
     }

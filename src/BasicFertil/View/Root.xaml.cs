@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
     }

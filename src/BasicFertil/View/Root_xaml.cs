@@ -102,6 +102,31 @@ namespace BasicFertil.View
             ProdutoConfiguracaoAvancadaPopUp = produtoConfiguracaoAvancadaPopUp;
             this.BindingContext = ModeloApresentacao = viewModel;
             InitializeComponent();
+            rootTemplateSelector.Operacao = TemplateOperacao = new DataTemplate(new p { parentValues = new object[] { this }, root = this }.LoadDataTemplate);
+            rootTemplateSelector.Navegacao = TemplateNavegacao = new DataTemplate(CriarAreaDeOperacao);
+            JuntarModelosDoControlador();
+        }
+
+        // The C# builders of the controller's cards, one per TipoControlador; a variable-rate controller shows the same cards
+        // on the configuration screen, and the Taxa fixa / Taxa variada buttons (instead of Dose 1 / Dose 2) on the operation screen.
+        private void JuntarModelosDoControlador()
+        {
+            var configuracao = (ControladorFertilTemplateSelector)Resources["configuracaoTemplateSelector"];
+            configuracao.DoseComDisco = configuracao.TaxaVariadaComDisco = new DataTemplate(CriarLayoutConfiguracaoProduto);
+            configuracao.DoseComCorte = configuracao.TaxaVariadaComCorte = new DataTemplate(CriarTemplateConfiguracaoProduto);
+            configuracao.DoseComDoisMotores = configuracao.TaxaVariadaComDoisMotores = new DataTemplate(CriarTemplateRoot);
+            configuracao.DoseComDiscoComCorte = configuracao.TaxaVariadaComDiscoComCorte = new DataTemplate(CriarTemplateConfiguracao);
+            configuracao.DoseComDiscoComDoisMotores = configuracao.TaxaVariadaComDiscoComDoisMotores =
+                new DataTemplate(CriarTemplateConfiguracaoDoisMotoresComDisco);
+
+            var operacao = (ControladorFertilTemplateSelector)Resources["operacaoTemplateSelector"];
+            operacao.Dose = operacao.DoseComDoisMotores = operacao.TaxaVariada = operacao.TaxaVariadaComDoisMotores = CriarTemplateOperacaoTanque();
+            operacao.DoseComCorte = new DataTemplate(CriarTemplateOperacaoTanqueComCorte);
+            operacao.TaxaVariadaComCorte = new DataTemplate(CriarConteudoTemplateOperacao);
+            operacao.DoseComDisco = operacao.DoseComDiscoComDoisMotores = operacao.TaxaVariadaComDisco = operacao.TaxaVariadaComDiscoComDoisMotores =
+                new DataTemplate(CriarTemplateOperacaoTanqueComDisco);
+            operacao.DoseComDiscoComCorte = new DataTemplate(CriarLayoutOperacaoTanque);
+            operacao.TaxaVariadaComDiscoComCorte = new DataTemplate(new m { root = this }.LoadDataTemplate);
         }
 
         public void Dispose()

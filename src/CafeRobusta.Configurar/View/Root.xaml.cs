@@ -11,25 +11,9 @@ using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Void, Void>
     {
-        private void TapRootProduto(object sender, System.EventArgs e)
-        {
-            ModeloApresentacao.EventoBtnProduto(1);
-        }
-
-        private void TapRootMotor(object sender, System.EventArgs e)
-        {
-            ModeloApresentacao.EventoBtnMotores ((sender as BasicFertil.ViewModel.Componentes.BotaoNodoViewModel).ParamentroComando as int?);
-        }
-
-        private void TapRootDisco(object sender, System.EventArgs e)
-        {
-            ModeloApresentacao.BtnDisco();
-        }
-
-        private Xamarin.Forms.View CriarTemplateConfiguracao()
+        private Xamarin.Forms.View CriarTemplateConfiguracaoDoisMotoresComDisco()
         {
             var gradeRaiz = new Grid
             {
@@ -197,22 +181,5 @@ namespace BasicFertil.View
                 return recurso as IValueConverter;
             return null;
         }
-
-        private static ColumnDefinitionCollection Colunas(params double[] larguras)
-        {
-            var colunas = new ColumnDefinitionCollection();
-            foreach (var largura in larguras)
-                colunas.Add(new ColumnDefinition { Width = new GridLength(largura, GridUnitType.Star) });
-            return colunas;
-        }
-
-        private static RowDefinitionCollection Linhas(params double[] alturas)
-        {
-            var linhas = new RowDefinitionCollection();
-            foreach (var altura in alturas)
-                linhas.Add(new RowDefinition { Height = new GridLength(altura, GridUnitType.Star) });
-            return linhas;
-        }
-
     }
 }

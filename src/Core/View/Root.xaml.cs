@@ -1,14 +1,12 @@
 using BasicFertil.Core.ViewModel;
 using Verion;
 using Verion.Presentation.View;
-using Verion.Presentation.View.Components.XamarinForms.Button;
 using Verion.Presentation.View.Layout.XamarinForms;
 using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class Root : ContentPage, PresenterBase<RootViewModel, Void, Void>, Presenter<Void, Void> {
 	}
 }

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Verion;
 using Verion.Presentation.View;
-using Verion.Presentation.View.LifeCycle;
 using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -23,6 +22,14 @@ namespace BasicFertil.View.Informacao
             CorteEnderecoPopUp corteEnderecoPopUp)
         {
             BindingContext = ModeloApresentacao = viewModel;
+            // The component area and its buttons, which the C# builders make, under the keys the XAML and the builders read.
+            Resources = new ResourceDictionary
+            {
+                { "templateDoMotor", new DataTemplate(CriarFrameDoMotor) },
+                { "templateDoCorte", new DataTemplate(CriarFrameDoCorte) },
+                { "TempleteMotorSemCorte", CriarTemplateDeEnderecos() },
+                { "TempleteMotorComCorte", CriarTemplateDeEnderecos() }
+            };
             InitializeComponent();
 
             MotorConfiguracaoAvancadaPopUp = motorConfiguracaoAvancadaPopUp;

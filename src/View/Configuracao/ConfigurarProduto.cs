@@ -102,7 +102,7 @@ namespace BasicFertil.View.Configuracao
             {
                 StyleClass = new List<string> { "Fonte28BoldCenter" }
             };
-            labelValorQuantidadeMotores.SetBinding(Label.TextProperty,
+            labelValorQuantidadeMotores.SetBinding(Xamarin.Forms.Label.TextProperty,
                 new Binding("ModeloApresentacao.QuantidadeDeMotores", source: ConfigurarProdutoView));
             frameQuantidadeMotores.Content = labelValorQuantidadeMotores;
             grid.Children.Add(frameQuantidadeMotores);

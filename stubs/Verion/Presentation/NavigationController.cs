@@ -36,49 +36,63 @@ namespace Verion.Presentation.View.UseCase
             if (presenter == null)
                 throw new ArgumentNullException(nameof(presenter));
 
-            Func<Task> remover = await MostrarAsync(presenter, action).ConfigureAwait(true);
+            var (mostrada, remover) = await MostrarAsync(presenter, action).ConfigureAwait(true);
+            // A screen taken away by someone else (the hardware back button) ends its run with the default result.
+            using var fechada = new CancellationTokenSource();
+            void AoSumir(object sender, EventArgs e) => Device.BeginInvokeOnMainThread(() =>
+            {
+                if (!mostrada())
+                    fechada.Cancel();
+            });
+            var pagina = presenter as Page;
+            if (pagina != null)
+                pagina.Disappearing += AoSumir;
             try
             {
-                return await presenter.RunAsync(input, new PresentationExecutionContext(), CancellationToken.None).ConfigureAwait(true);
+                return await presenter.RunAsync(input, new PresentationExecutionContext(), fechada.Token).ConfigureAwait(true);
+            }
+            catch (OperationCanceledException) when (fechada.IsCancellationRequested)
+            {
+                return default;
             }
             finally
             {
-                await remover().ConfigureAwait(true);
+                if (pagina != null)
+                    pagina.Disappearing -= AoSumir;
+                if (mostrada())
+                    await remover().ConfigureAwait(true);
             }
         }
 
-        // Shows the presenter; returns what takes that same page away again (if it is still shown).
-        static async Task<Func<Task>> MostrarAsync(object presenter, NavigationAction action)
+        // Shows the presenter; returns whether that same page is still shown, and what takes it away.
+        static async Task<(Func<bool>, Func<Task>)> MostrarAsync(object presenter, NavigationAction action)
         {
             if (presenter is PopupPage popup)
             {
                 await PopupNavigation.Instance.PushAsync(popup).ConfigureAwait(true);
-                return () => PopupNavigation.Instance.PopupStack.Contains(popup)
-                    ? PopupNavigation.Instance.RemovePageAsync(popup)
-                    : Task.CompletedTask;
+                return (() => PopupNavigation.Instance.PopupStack.Contains(popup), () => PopupNavigation.Instance.RemovePageAsync(popup));
             }
 
             if (!(presenter is Page page))
-                return () => Task.CompletedTask;
+                return (() => false, () => Task.CompletedTask);
 
             INavigation navigation = Application.Current.MainPage.Navigation;
             if (action == NavigationAction.Popup)
             {
                 await navigation.PushModalAsync(page).ConfigureAwait(true);
-                return () => navigation.ModalStack.LastOrDefault() == page
+                return (() => navigation.ModalStack.Contains(page), () => navigation.ModalStack.LastOrDefault() == page
                     ? navigation.PopModalAsync()
-                    : Task.CompletedTask;
+                    : Task.CompletedTask);
             }
 
             await navigation.PushAsync(page).ConfigureAwait(true);
-            return () =>
+            return (() => navigation.NavigationStack.Contains(page), () =>
             {
                 if (navigation.NavigationStack.LastOrDefault() == page)
                     return navigation.PopAsync();
-                if (navigation.NavigationStack.Contains(page))
-                    navigation.RemovePage(page);
+                navigation.RemovePage(page);
                 return Task.CompletedTask;
-            };
+            });
         }
     }
 }

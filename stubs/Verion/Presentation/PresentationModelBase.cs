@@ -26,6 +26,8 @@ namespace Verion.Presentation.View.UseCase
                 registroCancelamento = cancellationToken.Register(() =>
                 {
                     if (execucao == atual)
+                        AoCancelar();
+                    if (execucao == atual)
                     {
                         execucao = null;
                         registroCancelamento = default;
@@ -40,6 +42,11 @@ namespace Verion.Presentation.View.UseCase
         }
 
         protected virtual void AoIniciar(TIn input)
+        {
+        }
+
+        // A cancelled run (its screen was closed from outside) may still end with a result of its own.
+        protected virtual void AoCancelar()
         {
         }
 

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Verion.Presentation.View;
 using BasicFertil.Core.Estados;
-using Verion.Presentation.View.Extension.XamarinForms;
 using BasicFertil.Core.ViewModel;
-using BasicFertil.View.Popups;
 using Verion.Presentation.View.Layout.XamarinForms.Controls;
 using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesNodo;
 using BasicFertil.Traducao;
@@ -22,33 +20,6 @@ namespace BasicFertil.View
 
     public partial class Root
     {
-         #region Eventos
-        private void TapRootMotor(object sender, EventArgs e)
-        {
-            ModeloApresentacao.BtnMotor(1);
-        }
-        private void TapRootCorte(object sender, EventArgs e)
-        {
-            ModeloApresentacao.BtnCorte(1);
-        }
-        #endregion
-
-        public void MostrarPopup(Popup.ImplementadorPopup enumPopup)
-        {
-            switch (enumPopup)
-            {
-                case Popup.ImplementadorPopup.Nao_Definido:
-                    break;
-                case Popup.ImplementadorPopup.Diagnostico:
-                    _ = Popup.Mostrar<Diagnostico>(_popup.DiagnosticoInicial);
-                    break;
-                case Popup.ImplementadorPopup.NovoProduto:
-                    break;
-                case Popup.ImplementadorPopup.Produtos:
-                    break;
-            }
-        }
-
         #region Template de configuração do produto
         private Grid CriarTemplateConfiguracaoProduto()
         {
@@ -166,22 +137,6 @@ namespace BasicFertil.View
             };
         }
 
-        private BotaoNodo CriarBotaoNodo(string caminhoComando, string caminhoEstado, string imagem, string texto, EventHandler aoTocar)
-        {
-            var botao = new BotaoNodo();
-            Grid.SetRow(botao, 1);
-            Grid.SetColumn(botao, 1);
-            Grid.SetColumnSpan(botao, 5);
-            botao.SetBinding(BotaoNodo.ComandoProperty, new Binding(caminhoComando, source: this));
-            botao.SetBinding(BotaoNodo.EstaPressionadoProperty,
-                new Binding(caminhoEstado, converter: ObterConversor("conversorEstadosDoBotaoParaBooleano"), source: this));
-            botao.SetValue(BotaoNodo.ImagemProperty, imagem);
-            botao.SetValue(BotaoNodo.ParamentroComandoProperty, "1");
-            botao.Tapped += aoTocar;
-            botao.SetValue(BotaoNodo.TextoProperty, texto);
-            return botao;
-        }
-
         private static ProportionalLabel CriarRotulo(int linha, int coluna, string estilo, string texto)
         {
             var rotulo = new ProportionalLabel
@@ -192,39 +147,6 @@ namespace BasicFertil.View
             Grid.SetRow(rotulo, linha);
             Grid.SetColumn(rotulo, coluna);
             return rotulo;
-        }
-
-        private static ImageVerion CriarImagem(int linha, int coluna, string fonte, bool centralizarVertical)
-        {
-            var imagem = new ImageVerion { Source = fonte };
-            if (centralizarVertical)
-                imagem.VerticalOptions = LayoutOptions.Center;
-            Grid.SetRow(imagem, linha);
-            Grid.SetColumn(imagem, coluna);
-            return imagem;
-        }
-
-        private IValueConverter ObterConversor(string chave)
-        {
-            if (Resources != null && Resources.TryGetValue(chave, out var conversor))
-                return (IValueConverter)conversor;
-            return (IValueConverter)Xamarin.Forms.Application.Current.Resources[chave];
-        }
-
-        private static ColumnDefinitionCollection Colunas(params double[] pesos)
-        {
-            var colunas = new ColumnDefinitionCollection();
-            foreach (var peso in pesos)
-                colunas.Add(new ColumnDefinition { Width = new GridLength(peso, GridUnitType.Star) });
-            return colunas;
-        }
-
-        private static RowDefinitionCollection Linhas(params double[] pesos)
-        {
-            var linhas = new RowDefinitionCollection();
-            foreach (var peso in pesos)
-                linhas.Add(new RowDefinition { Height = new GridLength(peso, GridUnitType.Star) });
-            return linhas;
         }
         #endregion
     }

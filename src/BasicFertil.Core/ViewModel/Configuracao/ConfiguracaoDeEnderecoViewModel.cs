@@ -1,11 +1,12 @@
+using BasicFertil.Core.ViewModel.Dados;
 using Verion.Presentation.View.UseCase;
-using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Configuracao
 {
-    public class ConfiguracaoDeEnderecoViewModel : ModeloApresentacao<Void, Void>
+    public class ConfiguracaoDeEnderecoViewModel : ModeloConfiguracaoDeEndereco
     {
-        public ConfiguracaoDeEnderecoViewModel(NavigationController navigationController) : base(navigationController)
+        public ConfiguracaoDeEnderecoViewModel(NavigationController navigationController, ConfiguracaoDoControlador configuracao)
+            : base(navigationController, configuracao)
         {
         }
     }

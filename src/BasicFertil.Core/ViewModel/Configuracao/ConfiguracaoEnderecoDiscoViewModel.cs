@@ -1,11 +1,12 @@
+using BasicFertil.Core.ViewModel.Dados;
 using Verion.Presentation.View.UseCase;
-using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Configuracao
 {
-    public class ConfiguracaoEnderecoDiscoViewModel : ModeloApresentacao<Void, Void>
+    public class ConfiguracaoEnderecoDiscoViewModel : ModeloConfiguracaoDeEndereco
     {
-        public ConfiguracaoEnderecoDiscoViewModel(NavigationController navigationController) : base(navigationController)
+        public ConfiguracaoEnderecoDiscoViewModel(NavigationController navigationController, ConfiguracaoDoControlador configuracao)
+            : base(navigationController, configuracao)
         {
         }
     }

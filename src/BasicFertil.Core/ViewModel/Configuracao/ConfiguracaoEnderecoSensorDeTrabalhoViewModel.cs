@@ -1,11 +1,12 @@
+using BasicFertil.Core.ViewModel.Dados;
 using Verion.Presentation.View.UseCase;
-using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Configuracao
 {
-    public class ConfiguracaoEnderecoSensorDeTrabalhoViewModel : ModeloApresentacao<Void, Void>
+    public class ConfiguracaoEnderecoSensorDeTrabalhoViewModel : ModeloConfiguracaoDeEndereco
     {
-        public ConfiguracaoEnderecoSensorDeTrabalhoViewModel(NavigationController navigationController) : base(navigationController)
+        public ConfiguracaoEnderecoSensorDeTrabalhoViewModel(NavigationController navigationController, ConfiguracaoDoControlador configuracao)
+            : base(navigationController, configuracao)
         {
         }
     }

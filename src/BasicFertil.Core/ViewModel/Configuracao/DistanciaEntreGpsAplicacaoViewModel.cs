@@ -1,12 +1,20 @@
+using BasicFertil.Core.ViewModel.EditarDados;
 using Verion.Presentation.View.UseCase;
-using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Configuracao
 {
-    public class DistanciaEntreGpsAplicacaoViewModel<TIn, TOut> : ModeloApresentacao<TIn, TOut>
+    public class DistanciaEntreGpsAplicacaoViewModel<TIn, TOut> : EntryEditarDadosViewModel<TIn, TOut>
     {
         public DistanciaEntreGpsAplicacaoViewModel(NavigationController navigationController) : base(navigationController)
         {
+        }
+
+        public object NumDistanciaGps { get; set; }
+
+        public override object ValorBindado
+        {
+            get => NumDistanciaGps;
+            set => NumDistanciaGps = value;
         }
     }
 }

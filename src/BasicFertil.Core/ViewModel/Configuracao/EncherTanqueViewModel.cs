@@ -1,12 +1,57 @@
+using System.Threading.Tasks;
+using System.Windows.Input;
+using BasicFertil.Core.Estados;
+using BasicFertil.Core.ViewModel.Dados;
 using Verion.Presentation.View.UseCase;
+using Xamarin.Forms;
 using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Configuracao
 {
-    public class EncherTanqueViewModel : ModeloApresentacao<Void, Void>
+    public class EncherTanqueViewModel : ModeloApresentacaoDeConfiguracao
     {
-        public EncherTanqueViewModel(NavigationController navigationController) : base(navigationController)
+        const int Passos = 20;
+        const int IntervaloMs = 50;
+
+        public EncherTanqueViewModel(NavigationController navigationController, ConfiguracaoDoControlador configuracao)
+            : base(navigationController, configuracao)
         {
+            BtnCompletarTanque = new Command(async () => await CompletarTanqueAsync());
+        }
+
+        public double NumCapacidadePresenteNoTanque { get; set; }
+        public EstadosDoBotao TestePressionado { get; set; }
+        public bool IsTaskEncherTanqueNaoProcessando { get; set; } = true;
+        public double BarraDeProgressoValorAtual { get; set; }
+
+        public ICommand BtnCompletarTanque { get; }
+
+        protected override void AoIniciar(Void input)
+        {
+            NumCapacidadePresenteNoTanque = configuracao.CapacidadeDoTanque;
+            BarraDeProgressoValorAtual = 0;
+        }
+
+        protected override void Gravar()
+        {
+        }
+
+        // Fills the tank from what it holds up to the capacity entered, step by step.
+        async Task CompletarTanqueAsync()
+        {
+            IsTaskEncherTanqueNaoProcessando = false;
+            TestePressionado = EstadosDoBotao.Pressionado;
+            double inicio = configuracao.QuantidadeNoTanque;
+            double alvo = NumCapacidadePresenteNoTanque;
+            for (int passo = 1; passo <= Passos; passo++)
+            {
+                await Task.Delay(IntervaloMs);
+                configuracao.QuantidadeNoTanque = inicio + (alvo - inicio) * passo / Passos;
+                BarraDeProgressoValorAtual = 100.0 * passo / Passos;
+            }
+
+            TestePressionado = EstadosDoBotao.EstadoNormal;
+            IsTaskEncherTanqueNaoProcessando = true;
         }
     }
 }

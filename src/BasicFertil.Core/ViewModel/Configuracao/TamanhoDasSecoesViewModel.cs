@@ -1,9 +1,9 @@
+using BasicFertil.Core.ViewModel.EditarDados;
 using Verion.Presentation.View.UseCase;
-using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Configuracao
 {
-    public class TamanhoDasSecoesViewModel<TIn, TOut> : ModeloApresentacao<TIn, TOut>
+    public class TamanhoDasSecoesViewModel<TIn, TOut> : EntryEditarDadosViewModel<TIn, TOut>
     {
         public TamanhoDasSecoesViewModel(NavigationController navigationController) : base(navigationController)
         {

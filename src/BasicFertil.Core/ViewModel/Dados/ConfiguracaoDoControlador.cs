@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BasicFertil.Core.Enums;
 using PropertyChanged;
 
@@ -11,6 +12,7 @@ namespace BasicFertil.Core.ViewModel.Dados
         public bool ControleTaxaVariada { get; set; }
         public bool SimularVelocidadeNoStart { get; set; }
         public bool SensorDeTrabalhoAtivo { get; set; }
+        public bool InverterLeituraDoSensor { get; set; }
         public bool ControleDoDiscoAtivo { get; set; }
 
         // Produto
@@ -29,6 +31,11 @@ namespace BasicFertil.Core.ViewModel.Dados
 
         // Dose
         public double DoseTeorica { get; set; } = 200;
+
+        // Mapa de taxa variada (shapefile) e a faixa de dose dele
+        public object MapaDeTaxaVariada { get; set; }
+        public double DoseMinimaDoMapa { get; set; }
+        public double DoseMaximaDoMapa { get; set; }
 
         // Faixa de erro da dose (%)
         public double ParaNaoMostrarNaTela { get; set; } = 5;
@@ -62,6 +69,16 @@ namespace BasicFertil.Core.ViewModel.Dados
 
         // Sistema
         public string NumeroDeSerie { get; set; } = "BF-000123";
+
+        // Endereços da eletrônica, por componente; um componente ainda não configurado tem a ligação de fábrica
+        readonly Dictionary<string, EnderecoDaEletronica> enderecos = new Dictionary<string, EnderecoDaEletronica>();
+
+        public EnderecoDaEletronica Endereco(string componente)
+        {
+            if (!enderecos.TryGetValue(componente, out var endereco))
+                enderecos[componente] = endereco = new EnderecoDaEletronica(componente);
+            return endereco;
+        }
 
         public TipoControlador TipoControlador =>
             (ControleTaxaVariada ? TipoControlador.TaxaVariada : TipoControlador.Dose)

@@ -3,6 +3,7 @@ namespace BasicFertil.Core.ViewModel.EditarDados
     public enum EnumNumOuTexto
     {
         Numero,
+        Num = Numero,
         Texto
     }
 }

@@ -5,8 +5,12 @@ namespace BasicFertil.Core.ViewModel.Informacao
 {
     public class InformacaoDoGpsViewModel : ModeloApresentacao<Void, Void>
     {
-        public InformacaoDoGpsViewModel(NavigationController navigationController) : base(navigationController)
+        public InformacaoDoGpsViewModel(NavigationController navigationController, ControladorDoFertilViewModel controladorDoFertil)
+            : base(navigationController)
         {
+            ControladorDoFertilViewModel = controladorDoFertil;
         }
+
+        public ControladorDoFertilViewModel ControladorDoFertilViewModel { get; }
     }
 }

@@ -1,3 +1,4 @@
+using BasicFertil.Core.ViewModel.Dados;
 using Verion.Presentation.View.UseCase;
 using Void = Verion.Void;
 
@@ -5,8 +6,16 @@ namespace BasicFertil.Core.ViewModel.Informacao
 {
     public class InformacaoDoSistemaViewModel : ModeloApresentacao<Void, Void>
     {
-        public InformacaoDoSistemaViewModel(NavigationController navigationController) : base(navigationController)
+        readonly ConfiguracaoDoControlador configuracao;
+
+        public InformacaoDoSistemaViewModel(NavigationController navigationController, ConfiguracaoDoControlador configuracao,
+            string versaoDoSoftware) : base(navigationController)
         {
+            this.configuracao = configuracao;
+            VersaoDoSoftware = versaoDoSoftware;
         }
+
+        public string NumeroDeSerie => configuracao.NumeroDeSerie;
+        public string VersaoDoSoftware { get; }
     }
 }

@@ -1,12 +1,62 @@
+using System;
+using System.Windows.Input;
+using BasicFertil.Core.Estados;
+using BasicFertil.Core.ViewModel.Dados;
 using Verion.Presentation.View.UseCase;
+using Xamarin.Forms;
 using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Teste
 {
+    // Calibrar turns the motor at the product's test rpm for its test turns; the weight collected over the turns made
+    // is the calibration value (kg per turn), which Confirmar stores in the product's configuration.
     public class TesteDeCalibracaoViewModel : ModeloApresentacao<Void, Void>
     {
-        public TesteDeCalibracaoViewModel(NavigationController navigationController) : base(navigationController)
+        readonly ConfiguracaoDoControlador configuracao;
+        readonly MotorDeTeste motor = new MotorDeTeste();
+
+        public TesteDeCalibracaoViewModel(NavigationController navigationController, ConfiguracaoDoControlador configuracao)
+            : base(navigationController)
         {
+            this.configuracao = configuracao;
+            BtnCalibrar = new Command(Calibrar);
+            BtnParar = new Command(motor.Parar);
+            BtnConfirmar = new Command(() =>
+            {
+                configuracao.ValorDaCalibracao = ValorDaCalibracao;
+                Concluir(Void.Value);
+            });
+        }
+
+        public double NumPesoTotalColetado { get; set; }
+        public double VoltasDoTeste { get; set; }
+        public double BarraDeProgressoValorAtual => VoltasDoTeste / configuracao.VoltasNoTesteDeCalibracao * 100;
+        public double ValorDaCalibracao => VoltasDoTeste > 0 && NumPesoTotalColetado > 0
+            ? NumPesoTotalColetado / VoltasDoTeste
+            : configuracao.ValorDaCalibracao;
+        public EstadosDoBotao TestePressionado { get; set; }
+        public ICommand BtnCalibrar { get; }
+        public ICommand BtnParar { get; }
+        public ICommand BtnConfirmar { get; }
+
+        protected override void AoIniciar(Void input)
+        {
+            NumPesoTotalColetado = 0;
+            VoltasDoTeste = 0;
+        }
+
+        void Calibrar()
+        {
+            if (motor.Girando)
+                return;
+            double voltas = configuracao.VoltasNoTesteDeCalibracao;
+            VoltasDoTeste = 0;
+            TestePressionado = EstadosDoBotao.Pressionado;
+            motor.Ligar(configuracao.RpmNoTesteDeCalibracao, () =>
+            {
+                VoltasDoTeste = Math.Min(motor.Voltas, voltas);
+                return EmExecucao && VoltasDoTeste < voltas;
+            }, () => TestePressionado = EstadosDoBotao.EstadoNormal);
         }
     }
 }

@@ -1,12 +1,54 @@
+using System;
+using System.Windows.Input;
+using BasicFertil.Core.Estados;
+using BasicFertil.Core.ViewModel.Dados;
 using Verion.Presentation.View.UseCase;
+using Xamarin.Forms;
 using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Teste
 {
+    // Testar turns the motor at the calibration test's rpm until the product delivered (turns × calibration value)
+    // reaches the desired weight.
     public class TesteDePesoSecaoViewModel : ModeloApresentacao<Void, Void>
     {
-        public TesteDePesoSecaoViewModel(NavigationController navigationController) : base(navigationController)
+        readonly ConfiguracaoDoControlador configuracao;
+        readonly MotorDeTeste motor = new MotorDeTeste();
+
+        public TesteDePesoSecaoViewModel(NavigationController navigationController, ConfiguracaoDoControlador configuracao)
+            : base(navigationController)
         {
+            this.configuracao = configuracao;
+            BtnImagemInformacao = new Command(Testar, () => IsTaskEncherTanqueNaoProcessando);
+        }
+
+        public double NumSecaoPesoDesejado { get; set; }
+        public EstadosDoBotao TestePressionado { get; set; }
+        public bool IsTaskEncherTanqueNaoProcessando { get; set; } = true;
+        public double BarraDeProgressoValorAtual { get; set; }
+        public ICommand BtnImagemInformacao { get; }
+
+        protected override void AoIniciar(Void input) => BarraDeProgressoValorAtual = 0;
+
+        void Testar()
+        {
+            double desejado = NumSecaoPesoDesejado;
+            if (desejado <= 0)
+                return;
+            BarraDeProgressoValorAtual = 0;
+            Processando(true);
+            motor.Ligar(configuracao.RpmNoTesteDeCalibracao, () =>
+            {
+                BarraDeProgressoValorAtual = Math.Min(100, motor.Voltas * configuracao.ValorDaCalibracao / desejado * 100);
+                return EmExecucao && BarraDeProgressoValorAtual < 100;
+            }, () => Processando(false));
+        }
+
+        void Processando(bool processando)
+        {
+            IsTaskEncherTanqueNaoProcessando = !processando;
+            TestePressionado = processando ? EstadosDoBotao.Pressionado : EstadosDoBotao.EstadoNormal;
+            ((Command)BtnImagemInformacao).ChangeCanExecute();
         }
     }
 }

@@ -1,14 +1,10 @@
 using BasicFertil.Core.ViewModel;
 using BasicFertil.Core.Estados;
-using BasicFertil.Core.Servico;
 using BasicFertil.Traducao;
 using System;
 using System.Collections.Generic;
-using Verion.Infrastructure.Mathematics.Geometry;
-using Verion.Infrastructure.Mathematics.Geometry.Fluid;
 using Verion.Mathematics.Infrastructure;
 using Verion.Presentation.View.Components.XamarinForms;
-using Verion.Presentation.View.Layout.Figma;
 using Verion.Presentation.View.Layout.XamarinForms.Controls;
 using Verion.Presentation.View.UseCase;
 using Xamarin.Essentials;
@@ -17,20 +13,8 @@ using Xamarin.Forms.Xaml;
 using static BasicFertil.Traducao.ListaTextos;
 namespace BasicFertil.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
-        public Root()
-        {
-            InitializeComponent();
-
-        }
-
-        public void TapRootTanque(object sender, EventArgs e)
-        {
-
-        }
-
         private Frame CriarLayoutOperacaoTanque()
         {
             var frmOperacaoTanque = new Frame
@@ -97,9 +81,9 @@ namespace BasicFertil.View
 
             var labelDoseReal = new ProportionalLabel
             {
-                StyleClass = new List<string> { "Fonte38BoldCenter" },
-                Text = "200,38"
+                StyleClass = new List<string> { "Fonte38BoldCenter" }
             };
+            labelDoseReal.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.DoseAplicada", stringFormat: "{0:N2}", source: RootView));
             Grid.SetRow(labelDoseReal, 0);
             Grid.SetColumn(labelDoseReal, 2);
             gridDose.Children.Add(labelDoseReal);
@@ -123,9 +107,9 @@ namespace BasicFertil.View
 
             var labelDoseTeorica = new ProportionalLabel
             {
-                StyleClass = new List<string> { "Fonte38BoldCenter" },
-                Text = "200,00"
+                StyleClass = new List<string> { "Fonte38BoldCenter" }
             };
+            labelDoseTeorica.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Configuracao.DoseTeorica", stringFormat: "{0:N2}", source: RootView));
             Grid.SetRow(labelDoseTeorica, 2);
             Grid.SetColumn(labelDoseTeorica, 2);
             gridDose.Children.Add(labelDoseTeorica);
@@ -264,29 +248,6 @@ namespace BasicFertil.View
             };
             Grid.SetColumn(frameSecao, coluna);
             return frameSecao;
-        }
-
-        private object ObterRecurso(string chave)
-        {
-            if (Resources != null && Resources.TryGetValue(chave, out var valor))
-                return valor;
-            return Application.Current.Resources[chave];
-        }
-
-        private static ColumnDefinitionCollection Colunas(params double[] pesos)
-        {
-            var colunas = new ColumnDefinitionCollection();
-            foreach (var peso in pesos)
-                colunas.Add(new ColumnDefinition { Width = new GridLength(peso, GridUnitType.Star) });
-            return colunas;
-        }
-
-        private static RowDefinitionCollection Linhas(params double[] pesos)
-        {
-            var linhas = new RowDefinitionCollection();
-            foreach (var peso in pesos)
-                linhas.Add(new RowDefinition { Height = new GridLength(peso, GridUnitType.Star) });
-            return linhas;
         }
     }
 }

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Void, Void>, Presenter<Void, Void>
     {
     }

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage,
         Verion.Presentation.View.UseCase.PresenterBase<RootViewModel, Verion.Void, Verion.Void>,
         Verion.Presentation.View.UseCase.Presenter<Verion.Void, Verion.Void>,
@@ -138,56 +137,6 @@ namespace BasicFertil.View
             Grid.SetRowSpan(moldura, 9);
             Grid.SetColumn(moldura, coluna);
             return moldura;
-        }
-
-        private static ImageVerion CriarImagem(int linha, int coluna, string fonte, bool centralizar)
-        {
-            var imagem = new ImageVerion { Source = fonte };
-            Grid.SetRow(imagem, linha);
-            Grid.SetColumn(imagem, coluna);
-            if (centralizar)
-                imagem.VerticalOptions = LayoutOptions.Center;
-            return imagem;
-        }
-
-        private static ProportionalLabel CriarRotulo(int linha, int coluna, string estilo, string texto, bool centralizar)
-        {
-            var rotulo = new ProportionalLabel
-            {
-                StyleClass = new List<string> { estilo },
-                Text = texto
-            };
-            Grid.SetRow(rotulo, linha);
-            Grid.SetColumn(rotulo, coluna);
-            if (centralizar)
-            {
-                rotulo.HorizontalOptions = LayoutOptions.Center;
-                rotulo.VerticalOptions = LayoutOptions.Center;
-            }
-            return rotulo;
-        }
-
-        private static ColumnDefinitionCollection Colunas(params double[] pesos)
-        {
-            var colunas = new ColumnDefinitionCollection();
-            foreach (var peso in pesos)
-                colunas.Add(new ColumnDefinition { Width = new GridLength(peso, GridUnitType.Star) });
-            return colunas;
-        }
-
-        private static RowDefinitionCollection Linhas(params double[] pesos)
-        {
-            var linhas = new RowDefinitionCollection();
-            foreach (var peso in pesos)
-                linhas.Add(new RowDefinition { Height = new GridLength(peso, GridUnitType.Star) });
-            return linhas;
-        }
-
-        private object ObterRecurso(string chave)
-        {
-            if (Resources != null && Resources.TryGetValue(chave, out var recurso))
-                return recurso;
-            return Application.Current.Resources[chave];
         }
     }
 }

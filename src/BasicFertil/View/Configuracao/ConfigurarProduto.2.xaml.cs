@@ -6,17 +6,13 @@ using Xamarin.Forms;
 using Verion;
 using Xamarin.Forms.Xaml;
 using BasicFertil.Traducao;
-using Verion.Presentation.View.Behaviors;
 using System.Linq.Expressions;
-using Verion.Presentation.View.Extensions;
 using Verion.Presentation.View.Layout.XamarinForms.Controls;
 using BasicFertil.Core.ViewModel.Configuracao;
-using BasicFertil.Core.UseCase.Configuracao;
-using BasicFertil.Core.Entity.Configuracao;
+using Void = Verion.Void;
 
 namespace BasicFertil.View.Configuracao
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ConfigurarProduto : ContentPageComEntryEdit, PresenterBase<ConfigurarProdutoViewModel, Void, Void>
 	{
 		private static object CriarCaixaConfiguracoesDoControlador()

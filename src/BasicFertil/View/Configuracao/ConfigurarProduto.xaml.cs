@@ -6,7 +6,6 @@ using BasicFertil.Core.ViewModel.Configuracao;
 using Verion.Validation;
 using BasicFertil.SeletorDeTemplate;
 
-using TagList= System.Collections.Generic.List<System.Linq.IGrouping<System.Type, BasicFertil.Core.ViewModel.Configuracao.ControladorSelecTemplateConfProd>>;
 using System.Linq;
 
 namespace BasicFertil.View.Configuracao
@@ -19,6 +18,7 @@ namespace BasicFertil.View.Configuracao
             Requires.NotNull(viewModel, nameof(viewModel));
             BindingContext = ModeloApresentacao = viewModel;
             InitializeComponent();
+            CaixaConfiguracoesDoControlador.Content = CriarConfiguracoesDoControlador();
         }
 
         public ConfigurarProdutoViewModel ModeloApresentacao { get; }

@@ -17,7 +17,7 @@ namespace BasicFertil.View.EditarDado
             => item is EnumNumOuTexto e
                 ? e switch
                 {
-                    EnumNumOuTexto.Numero => Numero,
+                    EnumNumOuTexto.Num => Numero,
                     EnumNumOuTexto.Texto => Texto,
                     _ => throw new System.InvalidOperationException(
                         "Template não encontrado")

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View.Informacao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EnderecoDaEletronicaProduto : ContentPage, PresenterBase<EnderecoDaEletronicaProdutoViewModel, Verion.Void, Verion.Void>, Presenter<Verion.Void, Verion.Void>, LifecycleStep<Verion.Void, Verion.Void>, System.IDisposable, PresenterHandle
     {
         private DataTemplate CriarTemplateDeEnderecos()

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BasicFertil.Common;
 using BasicFertil.Core.ViewModel.Informacao;
 using Verion.Presentation.View;
 using Verion.Presentation.View.Layout.XamarinForms.Controls;
@@ -48,7 +47,7 @@ namespace BasicFertil.View.Informacao
             {
                 StyleClass = new List<string> { "FonteLabelCaixaConfiguracao" }
             };
-            rotulo.SetBinding(Label.TextProperty, new Binding("."));
+            rotulo.SetBinding(Xamarin.Forms.Label.TextProperty, new Binding("."));
             frame.Content = rotulo;
 
             return frame;

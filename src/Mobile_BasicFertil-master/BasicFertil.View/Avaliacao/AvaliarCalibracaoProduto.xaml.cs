@@ -1,6 +1,4 @@
-using BasicFertil.Core.Constants;
 using BasicFertil.Core.ViewModel.Avaliacao;
-using System;
 using System.Threading.Tasks;
 using Verion;
 using Verion.Presentation.View;

@@ -11,13 +11,11 @@ namespace BasicFertil.View
     using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesPower;
     using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.IndicadoresFlutuantes;
     using Verion.Presentation.View.UseCase;
-    using Verion.View.Widget;
     using Xamarin.Essentials;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
     /// <summary>Página Root: mapa da operação com indicadores e navegação.</summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root :
         ContentPage,
         PresenterBase<RootViewModel, Verion.Void, Verion.Void>
@@ -50,12 +48,12 @@ namespace BasicFertil.View
             var indicadorDose = new IndicadorDeOperacao { BackgroundColor = Color.White };
             Grid.SetRow(indicadorDose, 2);
             indicadorDose.SetValue(IndicadorDeOperacao.TipoIndicadorProperty, EnumTipoIndicador.Dose);
-            indicadorDose.SetValue(IndicadorDeOperacao.ValorProperty, 32.73f);
+            indicadorDose.SetBinding(IndicadorDeOperacao.ValorProperty, LigarAoRoot("ModeloApresentacao.ControladorDoFertilViewModel.DoseAplicada"));
 
             var indicadorArea = new IndicadorDeOperacao { BackgroundColor = Color.White };
             Grid.SetRow(indicadorArea, 4);
             indicadorArea.SetValue(IndicadorDeOperacao.TipoIndicadorProperty, EnumTipoIndicador.Area);
-            indicadorArea.SetValue(IndicadorDeOperacao.ValorProperty, 2.58f);
+            indicadorArea.SetBinding(IndicadorDeOperacao.ValorProperty, LigarAoRoot("ModeloApresentacao.ControladorDoFertilViewModel.Area"));
 
             var gradeIndicadores = new Grid
             {
@@ -134,26 +132,6 @@ namespace BasicFertil.View
         private Binding LigarAoRoot(string caminho)
         {
             return new Binding(caminho, source: RootView);
-        }
-
-        private static ColumnDefinitionCollection Colunas(params double[] pesos)
-        {
-            var colunas = new ColumnDefinitionCollection();
-            foreach (var peso in pesos)
-            {
-                colunas.Add(new ColumnDefinition { Width = new GridLength(peso, GridUnitType.Star) });
-            }
-            return colunas;
-        }
-
-        private static RowDefinitionCollection Linhas(params double[] pesos)
-        {
-            var linhas = new RowDefinitionCollection();
-            foreach (var peso in pesos)
-            {
-                linhas.Add(new RowDefinition { Height = new GridLength(peso, GridUnitType.Star) });
-            }
-            return linhas;
         }
     }
 }

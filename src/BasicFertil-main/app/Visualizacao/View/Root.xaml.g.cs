@@ -7,7 +7,7 @@ namespace BasicFertil.View {
 
     public partial class Root : global::Xamarin.Forms.ContentPage, global::Verion.Presentation.View.UseCase.PresenterBase<global::BasicFertil.Core.ViewModel.RootViewModel, global::Verion.Void, global::Verion.Void>, global::Verion.Presentation.View.PresenterHandle {
 
-        private sealed partial class p {
+        private sealed partial class p : ComponentScope {
 
             internal object LoadDataTemplate() {
                 var rootView = BuscarPorNome("RootView");
@@ -48,7 +48,7 @@ namespace BasicFertil.View {
                 var gridArea = CriarGridIndicador("0.184*, 0.169*, 0.306*, 0.169*, 0.171*", 3);
                 gridArea.Children.Add(CriarIcone("BasicFertil.Imagens.icone_area.png"));
                 var labelArea = CriarLabel(2);
-                labelArea.SetValue(Label.TextProperty, "");
+                labelArea.SetBinding(Label.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Area", stringFormat: "{0:N2}", source: rootView));
                 gridArea.Children.Add(labelArea);
                 var labelAreaSigla = CriarLabel(4);
                 labelAreaSigla.SetValue(Label.TextProperty, Traducao.ListaTextos.OperacaoRootAreaSigla);
@@ -58,7 +58,7 @@ namespace BasicFertil.View {
                 var gridProdutividade = CriarGridIndicador("0.184*, 0.096*, 0.306*, 0.096*, 0.318*", 5);
                 gridProdutividade.Children.Add(CriarIcone("BasicFertil.Imagens.icone_produtividade.png"));
                 var labelProdutividade = CriarLabel(2);
-                labelProdutividade.SetValue(Label.TextProperty, "");
+                labelProdutividade.SetBinding(Label.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Produtividade", stringFormat: "{0:N2}", source: rootView));
                 gridProdutividade.Children.Add(labelProdutividade);
                 var labelProdutividadeSigla = CriarLabel(4);
                 labelProdutividadeSigla.SetValue(Label.TextProperty, Traducao.ListaTextos.OperacaoRootProdutividadeSigla);

@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View.Avaliacao {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AvaliarCalibracaoSecao : ContentPage, PresenterBase<AvaliarCalibracaoSecaoViewModel, Void, Void> {
         string PresenterHandle.Title => this.Title;
     }

@@ -10,7 +10,6 @@ using Verion;
 
 namespace BasicFertil.View.Avaliacao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AvaliarCalibracaoProduto : ContentPage, PresenterBase<AvaliarCalibracaoProdutoViewModel, Verion.Void, Verion.Void>
     {
         public AvaliarCalibracaoProduto()

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BasicFertil.Core.ViewModel;
-using BasicFertil.Core.ViewModel.Entrada;
 using BasicFertil.Traducao;
 using Verion.Presentation.View.Components.XamarinForms;
 using Verion.Presentation.View.Layout.XamarinForms.Controls;
@@ -11,12 +10,9 @@ using Xamarin.Forms.Xaml;
 
 namespace BasicFertil.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
-        private readonly ConverterRoot listaConversoraDeList = new ConverterRoot();
-
-        private Grid CriarTemplateOperacaoTanque()
+        private Grid CriarTemplateOperacaoTanqueComCorte()
         {
             var gradeTemplate = new Grid
             {
@@ -122,7 +118,8 @@ namespace BasicFertil.View
             Grid.SetColumn(imagemDoseReal, 0);
             gradeDoses.Children.Add(imagemDoseReal);
 
-            var rotuloDoseReal = CriarRotulo("200,38", "Fonte38BoldCenter");
+            var rotuloDoseReal = CriarRotulo("", "Fonte38BoldCenter");
+            rotuloDoseReal.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.DoseAplicada", stringFormat: "{0:N2}", source: this));
             Grid.SetRow(rotuloDoseReal, 0);
             Grid.SetColumn(rotuloDoseReal, 2);
             gradeDoses.Children.Add(rotuloDoseReal);
@@ -140,7 +137,8 @@ namespace BasicFertil.View
             Grid.SetColumn(imagemDoseTeorica, 0);
             gradeDoses.Children.Add(imagemDoseTeorica);
 
-            var rotuloDoseTeorica = CriarRotulo("200,00", "Fonte38BoldCenter");
+            var rotuloDoseTeorica = CriarRotulo("", "Fonte38BoldCenter");
+            rotuloDoseTeorica.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Configuracao.DoseTeorica", stringFormat: "{0:N2}", source: this));
             Grid.SetRow(rotuloDoseTeorica, 2);
             Grid.SetColumn(rotuloDoseTeorica, 2);
             gradeDoses.Children.Add(rotuloDoseTeorica);
@@ -222,31 +220,6 @@ namespace BasicFertil.View
                 StyleClass = new List<string>(classes),
                 Text = texto
             };
-        }
-
-        private object ObterRecurso(string chave)
-        {
-            if (Resources != null && Resources.TryGetValue(chave, out var valor))
-                return valor;
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(chave, out valor))
-                return valor;
-            return null;
-        }
-
-        private static RowDefinitionCollection Linhas(params double[] alturas)
-        {
-            var linhas = new RowDefinitionCollection();
-            foreach (var altura in alturas)
-                linhas.Add(new RowDefinition { Height = new GridLength(altura, GridUnitType.Star) });
-            return linhas;
-        }
-
-        private static ColumnDefinitionCollection Colunas(params double[] larguras)
-        {
-            var colunas = new ColumnDefinitionCollection();
-            foreach (var largura in larguras)
-                colunas.Add(new ColumnDefinition { Width = new GridLength(largura, GridUnitType.Star) });
-            return colunas;
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BasicFertil.Core.Estados;
-using BasicFertil.Core.Estados.FabricaEstados;
 using BasicFertil.Core.ViewModel;
 using BasicFertil.Traducao;
 using Verion.Presentation.View.Layout.XamarinForms;
@@ -15,8 +14,6 @@ using TankSpreaderUI = Verion.Presentation.View.Components.XamarinForms.TankSpre
 
 namespace BasicFertil.View
 {
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("View\\Root.xaml")]
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class Root : global::Xamarin.Forms.ContentPage, global::Verion.Presentation.View.UseCase.PresenterBase<global::BasicFertil.Core.ViewModel.RootViewModel, global::Verion.Void, global::Verion.Void>
     {
         private DataTemplate CriarTemplateOperacaoTanque()
@@ -117,9 +114,9 @@ namespace BasicFertil.View
 
                 var labelDoseReal = new ProportionalLabel
                 {
-                    StyleClass = new List<string> { "Fonte38BoldCenter" },
-                    Text = "200,38"
+                    StyleClass = new List<string> { "Fonte38BoldCenter" }
                 };
+                labelDoseReal.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.DoseAplicada", stringFormat: "{0:N2}", source: this));
                 Grid.SetRow(labelDoseReal, 0);
                 Grid.SetColumn(labelDoseReal, 2);
                 gridDoses.Children.Add(labelDoseReal);
@@ -143,9 +140,9 @@ namespace BasicFertil.View
 
                 var labelDoseTeorica = new ProportionalLabel
                 {
-                    StyleClass = new List<string> { "Fonte38BoldCenter" },
-                    Text = "200,00"
+                    StyleClass = new List<string> { "Fonte38BoldCenter" }
                 };
+                labelDoseTeorica.SetBinding(ProportionalLabel.TextProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Configuracao.DoseTeorica", stringFormat: "{0:N2}", source: this));
                 Grid.SetRow(labelDoseTeorica, 2);
                 Grid.SetColumn(labelDoseTeorica, 2);
                 gridDoses.Children.Add(labelDoseTeorica);

@@ -1,0 +1,46 @@
+using System;
+using System.Threading.Tasks;
+using BasicFertil.Core.Estados;
+using Verion.Presentation.View.UseCase;
+using Void = Verion.Void;
+
+namespace BasicFertil.Core.ViewModel.PopUp
+{
+    // A popup of a chain opened from Root: a popup opens over it, a page closes the whole chain first.
+    public abstract class ModeloApresentacaoPopUp : ModeloApresentacao<Void, Void>
+    {
+        ModeloApresentacaoPopUp origem;
+
+        protected ModeloApresentacaoPopUp(NavigationController navigationController) : base(navigationController)
+        {
+        }
+
+        protected async Task AbrirPopUpAsync(ModeloApresentacaoPopUp popUp, Action<EstadosDoBotao> estadoDoBotao)
+        {
+            popUp.origem = this;
+            try
+            {
+                await AbrirAsync(popUp, Void.Value, NavigationAction.Popup, estadoDoBotao);
+            }
+            finally
+            {
+                popUp.origem = null;
+            }
+        }
+
+        protected Task AbrirPaginaAsync(PresentationModelBase<Void, Void> pagina, Action<EstadosDoBotao> estadoDoBotao)
+        {
+            for (var popUp = this; popUp != null; popUp = popUp.origem)
+                popUp.Concluir(Void.Value);
+            return AbrirAsync(pagina, Void.Value, NavigationAction.Push, estadoDoBotao);
+        }
+
+        // The warning popup first; the test page only when it answers true.
+        protected async Task AbrirTesteAsync(PresentationModelBase<Void, bool?> aviso, PresentationModelBase<Void, Void> teste,
+            Action<EstadosDoBotao> estadoDoBotao)
+        {
+            if (await AbrirAsync(aviso, Void.Value, NavigationAction.Popup, estadoDoBotao) == true)
+                await AbrirPaginaAsync(teste, estadoDoBotao);
+        }
+    }
+}
