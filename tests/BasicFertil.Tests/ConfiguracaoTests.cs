@@ -7,23 +7,12 @@ using BasicFertil.View;
 using Host;
 using Xamarin.Forms;
 using Xunit;
+using static BasicFertil.Tests.Telas;
 
 namespace BasicFertil.Tests
 {
     public class ConfiguracaoTests
     {
-        static RootViewModel Root(Dispositivo d) => ((Root)d.Aplicativo.MainPage.Navigation.NavigationStack[0]).ModeloApresentacao;
-
-        static ConfiguracaoDoControlador Configuracao(Dispositivo d) => Root(d).ControladorDoFertilViewModel.Configuracao;
-
-        static string Executar(Dispositivo d, params string[] comandos)
-        {
-            string tela = null;
-            foreach (var comando in comandos)
-                tela = d.Executar(comando);
-            return tela;
-        }
-
         static CheckBox Caixa(Dispositivo d, int indice) => Leitura.Descendentes(d.PaginaAtual).OfType<CheckBox>().ElementAt(indice);
 
         // Opens a screen from Root: "Root.X" runs Root's command X (a node of product/motor "1"), anything else is tapped.
@@ -33,7 +22,7 @@ namespace BasicFertil.Tests
             foreach (var passo in caminho.Split(';'))
             {
                 if (passo.StartsWith("Root."))
-                    ((ICommand)typeof(RootViewModel).GetProperty(passo.Substring(5)).GetValue(Root(d))).Execute("1");
+                    ((ICommand)typeof(RootViewModel).GetProperty(passo.Substring(5)).GetValue(ModeloDoRoot(d))).Execute("1");
                 tela = d.Executar(passo.StartsWith("Root.") ? "show" : "tap " + passo);
             }
             return tela;
@@ -54,7 +43,7 @@ namespace BasicFertil.Tests
 
             d.Executar("tap Confirmar");
             Assert.True(Configuracao(d).SimularVelocidadeNoStart);
-            Assert.Equal(TipoControlador.TaxaVariada | TipoControlador.Discado, Root(d).ControladorDoFertilViewModel.TipoControlador);
+            Assert.Equal(TipoControlador.TaxaVariada | TipoControlador.Discado, ModeloDoRoot(d).ControladorDoFertilViewModel.TipoControlador);
             Abrir(d, Instalacao);
             Assert.True(Caixa(d, 0).IsChecked && Caixa(d, 3).IsChecked);
         }
@@ -166,7 +155,7 @@ namespace BasicFertil.Tests
             tela = d.Executar("wait 2000");
             Assert.Contains("100%", tela);
             Assert.DoesNotContain("(desabilitado)", tela);
-            Assert.Equal((800d, 800f), (Configuracao(d).QuantidadeNoTanque, Root(d).TankCurrent));
+            Assert.Equal((800d, 800f), (Configuracao(d).QuantidadeNoTanque, ModeloDoRoot(d).TankCurrent));
         }
 
         [Fact]

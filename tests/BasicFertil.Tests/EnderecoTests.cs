@@ -5,22 +5,12 @@ using BasicFertil.View;
 using BasicFertil.View.Informacao;
 using Host;
 using Xunit;
+using static BasicFertil.Tests.Telas;
 
 namespace BasicFertil.Tests
 {
     public class EnderecoTests
     {
-        static ConfiguracaoDoControlador Configuracao(Dispositivo d) =>
-            ((Root)d.PaginaAtual).ModeloApresentacao.ControladorDoFertilViewModel.Configuracao;
-
-        static string Executar(Dispositivo d, params string[] comandos)
-        {
-            string tela = null;
-            foreach (var comando in comandos)
-                tela = d.Executar(comando);
-            return tela;
-        }
-
         // The row of a component in the address list: "module output cable-map".
         static string Linha(string tela, string componente)
         {
@@ -124,7 +114,7 @@ namespace BasicFertil.Tests
         public void TesteDeEnderecoDaVelocidadeLigaASimulacao()
         {
             using var d = new Dispositivo();
-            var controlador = ((Root)d.PaginaAtual).ModeloApresentacao.ControladorDoFertilViewModel;
+            var controlador = ModeloDoRoot(d).ControladorDoFertilViewModel;
             var tela = Executar(d, "tap BtnPopUpConfiguracaoSistema", "tap BtnConfiguracaoDeInstalacao", "tap BtnConfigurarProduto",
                 "tap BtnConfigurarEnderecoDaEletronica");
             Assert.Contains("Testar Endereço Eletrônico", tela);

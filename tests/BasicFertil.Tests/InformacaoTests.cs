@@ -3,19 +3,17 @@ using BasicFertil.Core.ViewModel;
 using BasicFertil.View;
 using Host;
 using Xunit;
+using static BasicFertil.Tests.Telas;
 
 namespace BasicFertil.Tests
 {
     public class InformacaoTests
     {
-        static ControladorDoFertilViewModel Controlador(Dispositivo d) =>
-            ((Root)d.PaginaAtual).ModeloApresentacao.ControladorDoFertilViewModel;
-
         [Fact]
         public void VelocidadeDeTrabalhoConfirmadaDefineAVelocidadeSimulada()
         {
             using var d = new Dispositivo();
-            var controlador = Controlador(d);
+            var controlador = ModeloDoRoot(d).ControladorDoFertilViewModel;
             controlador.Configuracao.SimularVelocidadeNoStart = true;
             d.Executar("tap BtnPopUpConfiguracaoSistema");
             d.Executar("tap Velocidade de trabalho");
@@ -58,7 +56,7 @@ namespace BasicFertil.Tests
         public void InformacaoDoSistemaMostraNumeroDeSerieEVersao()
         {
             using var d = new Dispositivo();
-            var configuracao = Controlador(d).Configuracao;
+            var configuracao = ModeloDoRoot(d).ControladorDoFertilViewModel.Configuracao;
             d.Executar("tap BtnPopUpConfiguracaoSistema");
 
             var tela = d.Executar("tap Informação do sistema");
@@ -72,7 +70,7 @@ namespace BasicFertil.Tests
         public void InformacaoDoGpsSegueASimulacao()
         {
             using var d = new Dispositivo();
-            var gps = Controlador(d).StatusSensorPosicao;
+            var gps = ModeloDoRoot(d).ControladorDoFertilViewModel.StatusSensorPosicao;
             d.Executar("tap Desligado");
             d.Executar("tap BtnPopUpGps");
             var tela = d.Executar("tap Informação do GPS");

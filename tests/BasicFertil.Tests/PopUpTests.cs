@@ -8,6 +8,7 @@ using BasicFertil.View.Teste;
 using Host;
 using Verion.Presentation.View.UseCase;
 using Xunit;
+using static BasicFertil.Tests.Telas;
 
 namespace BasicFertil.Tests
 {
@@ -17,7 +18,7 @@ namespace BasicFertil.Tests
         static Dispositivo Abrir(string no, out RootViewModel root)
         {
             var d = new Dispositivo();
-            root = ((Root)d.PaginaAtual).ModeloApresentacao;
+            root = ModeloDoRoot(d);
             if (no != "BtnControlador")
             {
                 var configuracao = root.ControladorDoFertilViewModel.Configuracao;

@@ -7,13 +7,12 @@ using BasicFertil.View;
 using BasicFertil.View.PopUp;
 using Host;
 using Xunit;
+using static BasicFertil.Tests.Telas;
 
 namespace BasicFertil.Tests
 {
     public class RootTests
     {
-        static RootViewModel Modelo(Dispositivo d) => ((Root)d.PaginaAtual).ModeloApresentacao;
-
         static int PosicaoX(string tela) => int.Parse(Regex.Match(tela, @"-- popup \w+ \(x=(-?\d+)").Groups[1].Value);
 
         [Fact]
@@ -37,7 +36,7 @@ namespace BasicFertil.Tests
         public void CartoesDoControladorSeguemAConfiguracao()
         {
             using var d = new Dispositivo();
-            var configuracao = Modelo(d).ControladorDoFertilViewModel.Configuracao;
+            var configuracao = ModeloDoRoot(d).ControladorDoFertilViewModel.Configuracao;
             Assert.Contains("Teste de calibração → ModeloApresentacao.BtnTesteCalibracao", d.Executar("show"));
 
             configuracao.QuantidadeDeMotores = 2;
@@ -62,7 +61,7 @@ namespace BasicFertil.Tests
         public void NoAbreSeuPopUpAoLadoEFicaPressionadoEnquantoAberto()
         {
             using var d = new Dispositivo();
-            var modelo = Modelo(d);
+            var modelo = ModeloDoRoot(d);
             modelo.ControladorDoFertilViewModel.Configuracao.QuantidadeDeMotores = 2;
 
             int x1 = PosicaoX(d.Executar("tap Motor 1"));
@@ -88,16 +87,16 @@ namespace BasicFertil.Tests
             d.Executar("tap Teste de calibração");
 
             Assert.IsType<AvisoTesteCalibracaoPopUp>(d.Popups.Single());
-            Assert.Equal(EstadosDoBotao.Pressionado, Modelo(d).ConfiguracaoEstadoBtnTesteCalibracao);
+            Assert.Equal(EstadosDoBotao.Pressionado, ModeloDoRoot(d).ConfiguracaoEstadoBtnTesteCalibracao);
             d.Executar("back");
-            Assert.Equal(EstadosDoBotao.EstadoNormal, Modelo(d).ConfiguracaoEstadoBtnTesteCalibracao);
+            Assert.Equal(EstadosDoBotao.EstadoNormal, ModeloDoRoot(d).ConfiguracaoEstadoBtnTesteCalibracao);
         }
 
         [Fact]
         public void BotaoPowerSimulaEUmSegundoToqueCongelaOsValores()
         {
             using var d = new Dispositivo();
-            var controlador = Modelo(d).ControladorDoFertilViewModel;
+            var controlador = ModeloDoRoot(d).ControladorDoFertilViewModel;
             controlador.Configuracao.SimularVelocidadeNoStart = true;
             d.Executar("tap btnTelaOperacao");
 

@@ -4,14 +4,12 @@ using BasicFertil.View;
 using BasicFertil.View.Teste;
 using Host;
 using Xunit;
+using static BasicFertil.Tests.Telas;
 
 namespace BasicFertil.Tests
 {
     public class TesteTests
     {
-        static ConfiguracaoDoControlador Configuracao(Dispositivo d) =>
-            ((Root)d.PaginaAtual).ModeloApresentacao.ControladorDoFertilViewModel.Configuracao;
-
         // Waits (up to 10 s of the device's time) until the screen shows the text.
         static string EsperarAte(Dispositivo d, string texto)
         {
