@@ -1,7 +1,4 @@
-using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Input;
-using Verion.Presentation.View;
 using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Void = Verion.Void;
@@ -14,11 +11,9 @@ namespace BasicFertil.Core.ViewModel.PopUp
         protected ModeloApresentacaoAviso(NavigationController navigationController) : base(navigationController)
         {
             AvisoVolumeColetadoNaoInformadoPopUp = new Command(() => Concluir(true));
+            BtnVoltar = new Command(() => Concluir(false));
         }
 
         public ICommand AvisoVolumeColetadoNaoInformadoPopUp { get; }
-
-        public override async Task<bool?> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
-            => await base.RunAsync(input, context, cancellationToken) ?? false;
     }
 }
