@@ -174,6 +174,14 @@ namespace Host
                 return;
             }
 
+            // The top popup's overlay takes every touch: only the top screen is reached.
+            var topo = leitura.Telas.Last();
+            if (alvo.Tela != topo)
+            {
+                saida.AppendLine("coberto pelo popup " + topo.GetType().Name + ": " + alvo);
+                return;
+            }
+
             if (!alvo.Habilitado)
             {
                 saida.AppendLine("desabilitado: " + alvo);

@@ -66,8 +66,6 @@ namespace Host
                 linhas.Add("(seletor de arquivos aberto: " + pedido.PickerTitle + ")");
         }
 
-        public IReadOnlyList<string> Linhas => linhas;
-
         public IReadOnlyList<Alvo> Alvos => alvos;
 
         // The page first, then the popups from bottom to top.
@@ -165,7 +163,8 @@ namespace Host
                 linha += " → " + alvo.Caminho;
             if (!alvo.Habilitado)
                 linha += " (desabilitado)";
-            var cor = alvo.Vista == null ? null : CorDe(alvo.Vista.BackgroundColor);
+            var cor = alvo.Vista == null ? null : CorDe(alvo.Vista.BackgroundColor)
+                ?? (alvo.Vista is ContentView controle && controle.Content != null ? CorDe(controle.Content.BackgroundColor) : null);
             if (cor != null)
                 linha += " {" + cor + "}";
             Escrever(nivel, linha);

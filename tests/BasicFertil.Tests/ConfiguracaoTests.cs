@@ -82,8 +82,10 @@ namespace BasicFertil.Tests
             Assert.Contains("RPM no teste de calibração", editor);
             Assert.Contains("[entrada RPM no teste de calibração: 45,5]", d.Executar("tap Confirmar"));
             Assert.Contains("[entrada RPM no teste de calibração: 45,5]", Executar(d, "type \"RPM no teste de calibração\" 99", "tap Cancelar"));
+            Assert.Contains("[entrada RPM no teste de calibração: 45,5]", Executar(d, "type \"RPM no teste de calibração\" abc", "tap Confirmar"));
             d.Executar("tap Confirmar");
             Assert.Equal(45.5, Configuracao(d).RpmNoTesteDeCalibracao);
+            Assert.Contains("[entrada RPM no teste de calibração: 45,5]", Abrir(d, Produto));
         }
 
         [Fact]

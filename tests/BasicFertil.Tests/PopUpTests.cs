@@ -83,22 +83,23 @@ namespace BasicFertil.Tests
                 : no == "BtnProduto" ? root.ConfiguracaoEstadoBtnProduto1 : root.ConfiguracaoEstadoBtnControlador);
         }
 
-        [Theory]
-        [InlineData("back")]
-        [InlineData("tap (fundo do popup)")]
-        public void VoltarOuFundoFechaSoOPopUpDoTopo(string gesto)
+        [Fact]
+        public void VoltarEFundoFechamSoOPopUpDoTopoSemErro()
         {
             using var d = Abrir("Motor 2", out var root);
+            Assert.Contains("#F6A500", Linha(d.Executar("show"), "Motor 2"));
             d.Executar("tap Configuração avançada");
+            Assert.Contains("coberto pelo popup", d.Executar("tap Motor 2"));
 
-            var tela = d.Executar(gesto);
+            var tela = d.Executar("back");
             Assert.IsType<MotorRootPopUp>(Assert.Single(d.Popups));
             Assert.DoesNotContain("#F6A500", Linha(tela, "Configuração avançada"));
             Assert.Equal(EstadosDoBotao.Pressionado, root.ConfiguracaoEstadoBtnMotor2);
-            d.Executar(gesto);
+            tela += d.Executar("tap (fundo do popup)") + d.Executar("show");
 
             Assert.Empty(d.Popups);
             Assert.Equal(EstadosDoBotao.EstadoNormal, root.ConfiguracaoEstadoBtnMotor2);
+            Assert.DoesNotContain("erro:", tela);
         }
 
         [Theory]

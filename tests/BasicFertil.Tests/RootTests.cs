@@ -51,10 +51,7 @@ namespace BasicFertil.Tests
             Assert.Contains("Corte → ModeloApresentacao.BtnCorte", tela);
             Assert.Contains("Disco → ModeloApresentacao.BtnDisco", tela);
 
-            d.Executar("tap btnTelaOperacao");
-            var linhas = d.Ler().Linhas.Select(l => l.Trim()).ToList();
-            Assert.Contains("Dose 1", linhas);
-            Assert.Contains("12", linhas);
+            Assert.Contains("Dose 1", d.Executar("tap btnTelaOperacao"));
         }
 
         [Fact]

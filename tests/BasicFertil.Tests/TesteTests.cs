@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using BasicFertil.Core.ViewModel.Dados;
 using BasicFertil.View;
 using BasicFertil.View.Teste;
@@ -10,11 +11,11 @@ namespace BasicFertil.Tests
 {
     public class TesteTests
     {
-        // Waits (up to 10 s of the device's time) until the screen shows the text.
-        static string EsperarAte(Dispositivo d, string texto)
+        // Waits (up to 10 s of the device's time) until the screen matches the pattern.
+        static string EsperarAte(Dispositivo d, string padrao)
         {
             var tela = d.Executar("show");
-            for (int i = 0; i < 100 && !tela.Contains(texto); i++)
+            for (int i = 0; i < 100 && !Regex.IsMatch(tela, padrao); i++)
             {
                 d.Esperar(100);
                 tela = d.Executar("show");
@@ -35,8 +36,7 @@ namespace BasicFertil.Tests
 
             var tela = d.Executar("tap Testar");
             Assert.Contains("Testar → ModeloApresentacao.BtnImagemInformacao {#E20613}", tela);
-            d.Esperar(600);
-            Assert.Matches(@"\n  [1-9]\d?%", d.Executar("show"));
+            Assert.Matches(@"\n  [1-9]\d?%", EsperarAte(d, @"\n  [1-9]\d?%"));
 
             tela = EsperarAte(d, "100%");
             Assert.Contains("100%", tela);
@@ -57,7 +57,7 @@ namespace BasicFertil.Tests
             Assert.Contains("== TesteDeCalibracao ==", d.Executar("tap Calibrar"));
 
             d.Executar("tap Calibrar");
-            EsperarAte(d, "Calibrar → ModeloApresentacao.BtnCalibrar {#323232}");
+            EsperarAte(d, Regex.Escape("Calibrar → ModeloApresentacao.BtnCalibrar {#323232}"));
             d.Executar("type Peso total coletado (kg) 1,5");
             var tela = d.Executar("tap Confirmar");
             Assert.Contains("100%", tela);

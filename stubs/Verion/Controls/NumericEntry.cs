@@ -42,10 +42,12 @@ namespace Verion.Presentation.View.Layout.XamarinForms.Controls
             Sincronizar(() => Text = Formatar(numero));
         }
 
+        // A text that is no number (or none) leaves the number the entry holds.
         void TextoMudou(string texto)
         {
-            if (!sincronizando)
-                Sincronizar(() => Number = Interpretar(texto));
+            var numero = Interpretar(texto);
+            if (!sincronizando && numero != null)
+                Sincronizar(() => Number = numero);
         }
 
         void Sincronizar(Action acao)

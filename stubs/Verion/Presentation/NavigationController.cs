@@ -37,11 +37,13 @@ namespace Verion.Presentation.View.UseCase
                 throw new ArgumentNullException(nameof(presenter));
 
             var (mostrada, remover) = await MostrarAsync(presenter, action).ConfigureAwait(true);
-            // A screen taken away by someone else (the hardware back button) ends its run with the default result.
+            // A screen taken away by someone else (the hardware back button) ends its run with the default result,
+            // unless the run has ended already (the screen closed itself and was then taken away).
             using var fechada = new CancellationTokenSource();
+            bool terminada = false;
             void AoSumir(object sender, EventArgs e) => Device.BeginInvokeOnMainThread(() =>
             {
-                if (!mostrada())
+                if (!terminada && !mostrada())
                     fechada.Cancel();
             });
             var pagina = presenter as Page;
@@ -57,6 +59,7 @@ namespace Verion.Presentation.View.UseCase
             }
             finally
             {
+                terminada = true;
                 if (pagina != null)
                     pagina.Disappearing -= AoSumir;
                 if (mostrada())
