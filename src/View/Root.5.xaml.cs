@@ -66,7 +66,8 @@ namespace BasicFertil.View
                 Grid.SetRow(tankSpreader, 1);
                 tankSpreader.SetBinding(TankSpreaderUI.TankCurrentProperty,
                     new Binding("ModeloApresentacao.TankCurrent", source: root));
-                tankSpreader.SetValue(TankSpreaderUI.TankSizeProperty, 800f);
+                tankSpreader.SetBinding(TankSpreaderUI.TankSizeProperty,
+                    new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Configuracao.CapacidadeDoTanque", source: root));
 
                 var tapTankSpreader = new TapGestureRecognizer();
                 tapTankSpreader.SetBinding(TapGestureRecognizer.CommandProperty,

@@ -145,17 +145,30 @@ namespace BasicFertil.Tests
         }
 
         [Fact]
+        public void EncherTanqueAbreComAQuantidadeEConfirmarAGuarda()
+        {
+            using var d = new Dispositivo();
+            Configuracao(d).QuantidadeNoTanque = 200;
+            var tela = Executar(d, "tap btnTelaOperacao", "tap BtnTanqueOperacao", "tap BtnEncherTanque");
+            Assert.Contains("[entrada Quantidade no tanque (kg): 200]", tela);
+            tela = Executar(d, "type \"Quantidade no tanque (kg)\" 300", "tap Confirmar", "tap Confirmar");
+            Assert.Contains("Tanque: 300,0 / 800", tela);
+        }
+
+        [Fact]
         public void EncherTanqueCompletaAteACapacidade()
         {
             using var d = new Dispositivo();
             Configuracao(d).QuantidadeNoTanque = 200;
+            Configuracao(d).CapacidadeDoTanque = 640;
             var tela = Abrir(d, "Root.BtnTanqueOperacao;BtnEncherTanque;BtnCompletarTanque");
             Assert.Contains("Completar → ModeloApresentacao.BtnCompletarTanque (desabilitado)", tela);
 
             tela = d.Executar("wait 2000");
             Assert.Contains("100%", tela);
+            Assert.Contains("[entrada Quantidade no tanque (kg): 640]", tela);
             Assert.DoesNotContain("(desabilitado)", tela);
-            Assert.Equal((800d, 800f), (Configuracao(d).QuantidadeNoTanque, ModeloDoRoot(d).TankCurrent));
+            Assert.Equal((640d, 640f), (Configuracao(d).QuantidadeNoTanque, ModeloDoRoot(d).TankCurrent));
         }
 
         [Fact]

@@ -57,6 +57,33 @@ namespace BasicFertil.Tests
             Assert.Contains("12", linhas);
         }
 
+        // Dose 350 a 8 km/h em 12 m: 56 kg/min; a 0,7 kg por volta, 80 rpm.
+        [Fact]
+        public void CartaoDoControladorSegueADoseEASimulacao()
+        {
+            using var d = new Dispositivo();
+            var controlador = ModeloDoRoot(d).ControladorDoFertilViewModel;
+            controlador.Configuracao.SimularVelocidadeNoStart = true;
+            controlador.Configuracao.ValorDaCalibracao = 0.7;
+            var tela = Executar(d, "tap BtnDoseTeorica", "type Taxa fixa 350", "tap Confirmar", "tap Confirmar");
+            Assert.Contains("(imagem icone_dose_teorica)\n  350,00\n", tela);
+            Assert.Contains("(imagem icone_precisao)\n  0,90\n", tela);
+
+            for (int i = 0; i < 100; i++)
+                controlador.Avancar(0.2);
+            tela = d.Executar("show");
+            Assert.Contains("(imagem icone_dose_real)\n  350,00\n", tela);
+            Assert.Contains("(imagem icone_giros_motor)\n  80\n", tela);
+        }
+
+        [Fact]
+        public void TanqueDoRootSegueACapacidade()
+        {
+            using var d = new Dispositivo();
+            Executar(d, "tap BtnTanqueDoProduto", "type \"Capacidade do tanque (kg)\" 1000", "tap Confirmar", "tap Confirmar");
+            Assert.Contains("Tanque: 800,0 / 1.000", d.Executar("tap btnTelaOperacao"));
+        }
+
         [Fact]
         public void NoAbreSeuPopUpAoLadoEFicaPressionadoEnquantoAberto()
         {

@@ -51,11 +51,10 @@ namespace BasicFertil.View
                     {
                         Source = ImageSource.FromFile("BasicFertil.Imagens.icone_dose_teorica.png")
                     }, 3, 1),
-                    NaCelula(new ProportionalLabel
+                    NaCelula(Ligado(new ProportionalLabel
                     {
                         StyleClass = new List<string> { "Fonte24BoldCenter" },
-                        Text = "200,00"
-                    }, 3, 3),
+                    }, "Configuracao.DoseTeorica", "{0:N2}"), 3, 3),
                     NaCelula(new ProportionalLabel
                     {
                         StyleClass = new List<string> { "Fonte18BoldCenter" },
@@ -65,11 +64,10 @@ namespace BasicFertil.View
                     {
                         Source = ImageSource.FromFile("BasicFertil.Imagens.icone_dose_real.png")
                     }, 5, 1),
-                    NaCelula(new ProportionalLabel
+                    NaCelula(Ligado(new ProportionalLabel
                     {
                         StyleClass = new List<string> { "Fonte24BoldCenter" },
-                        Text = "200,09"
-                    }, 5, 3),
+                    }, "DoseAplicada", "{0:N2}"), 5, 3),
                     NaCelula(new ProportionalLabel
                     {
                         StyleClass = new List<string> { "Fonte18BoldCenter" },
@@ -107,13 +105,12 @@ namespace BasicFertil.View
                         Source = ImageSource.FromFile("BasicFertil.Imagens.icone_dose_real.png"),
                         VerticalOptions = LayoutOptions.Center
                     }, 3, 1),
-                    NaCelula(new ProportionalLabel
+                    NaCelula(Ligado(new ProportionalLabel
                     {
                         HorizontalOptions = LayoutOptions.Center,
                         StyleClass = new List<string> { "Fonte24Bold" },
-                        Text = "198,59",
                         VerticalOptions = LayoutOptions.Center
-                    }, 3, 3),
+                    }, "DoseAplicada", "{0:N2}"), 3, 3),
                     NaCelula(new ProportionalLabel
                     {
                         StyleClass = new List<string> { "Fonte18BoldCenter" },
@@ -124,13 +121,12 @@ namespace BasicFertil.View
                         Source = ImageSource.FromFile("BasicFertil.Imagens.icone_giros_motor.png"),
                         VerticalOptions = LayoutOptions.Center
                     }, 5, 1),
-                    NaCelula(new ProportionalLabel
+                    NaCelula(Ligado(new ProportionalLabel
                     {
                         HorizontalOptions = LayoutOptions.Center,
                         StyleClass = new List<string> { "Fonte24Bold" },
-                        Text = "152",
                         VerticalOptions = LayoutOptions.Center
-                    }, 5, 3),
+                    }, "RpmDoMotor", "{0:N0}"), 5, 3),
                     NaCelula(new ProportionalLabel
                     {
                         StyleClass = new List<string> { "Fonte18BoldCenter" },
@@ -220,6 +216,14 @@ namespace BasicFertil.View
             if (linhas > 1)
                 Grid.SetRowSpan(elemento, linhas);
             return elemento;
+        }
+
+        // O rótulo mostra o valor do controlador do Root nesse caminho.
+        private ProportionalLabel Ligado(ProportionalLabel rotulo, string caminho, string formato)
+        {
+            rotulo.SetBinding(ProportionalLabel.TextProperty,
+                new Binding("ModeloApresentacao.ControladorDoFertilViewModel." + caminho, stringFormat: formato, source: this));
+            return rotulo;
         }
 
         private static ColumnDefinitionCollection Colunas(string definicao)

@@ -18,7 +18,7 @@ namespace BasicFertil.View
             var tankSpreader = new TankSpreaderUI { StyleId = "tankSpreader" };
             Grid.SetRow(tankSpreader, 1);
             tankSpreader.SetBinding(TankSpreaderUI.TankCurrentProperty, new Binding("ModeloApresentacao.TankCurrent", source: this));
-            tankSpreader.SetValue(TankSpreaderUI.TankSizeProperty, 800f);
+            tankSpreader.SetBinding(TankSpreaderUI.TankSizeProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Configuracao.CapacidadeDoTanque", source: this));
             var toqueTanque = new TapGestureRecognizer();
             toqueTanque.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ModeloApresentacao.BtnTanqueOperacao", source: this));
             tankSpreader.GestureRecognizers.Add(toqueTanque);

@@ -107,8 +107,9 @@ namespace BasicFertil.View
             JuntarModelosDoControlador();
         }
 
-        // The C# builders of the controller's cards, one per TipoControlador; a variable-rate controller shows the same cards
-        // on the configuration screen, and the Taxa fixa / Taxa variada buttons (instead of Dose 1 / Dose 2) on the operation screen.
+        // Os construtores em C# dos cartões do controlador, um por TipoControlador; na configuração, a taxa variada tem os cartões da dose.
+        // Na operação, os botões Taxa fixa / Taxa variada (em vez de Dose 1 / Dose 2) vêm nos modelos com disco (CriarTemplateOperacaoTanqueComDisco
+        // e o de taxa variada com disco e corte) e no de taxa variada com corte; os demais, inclusive o de dose com disco e corte, têm Dose 1 / Dose 2.
         private void JuntarModelosDoControlador()
         {
             var configuracao = (ControladorFertilTemplateSelector)Resources["configuracaoTemplateSelector"];

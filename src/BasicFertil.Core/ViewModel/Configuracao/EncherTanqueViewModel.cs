@@ -28,27 +28,30 @@ namespace BasicFertil.Core.ViewModel.Configuracao
 
         protected override void AoIniciar(Void input)
         {
-            NumCapacidadePresenteNoTanque = configuracao.CapacidadeDoTanque;
+            NumCapacidadePresenteNoTanque = configuracao.QuantidadeNoTanque;
             BarraDeProgressoValorAtual = 0;
         }
 
         protected override void Gravar()
         {
+            configuracao.QuantidadeNoTanque = NumCapacidadePresenteNoTanque;
         }
 
-        // Fills the tank from what it holds up to the capacity entered, step by step.
+        // Enche o tanque, passo a passo, da quantidade na entrada até a capacidade configurada; depois a guarda.
         async Task CompletarTanqueAsync()
         {
             IsTaskEncherTanqueNaoProcessando = false;
             TestePressionado = EstadosDoBotao.Pressionado;
-            double inicio = configuracao.QuantidadeNoTanque;
-            double alvo = NumCapacidadePresenteNoTanque;
+            double inicio = NumCapacidadePresenteNoTanque;
+            double alvo = configuracao.CapacidadeDoTanque;
             for (int passo = 1; passo <= Passos; passo++)
             {
                 await Task.Delay(IntervaloMs);
-                configuracao.QuantidadeNoTanque = inicio + (alvo - inicio) * passo / Passos;
+                NumCapacidadePresenteNoTanque = inicio + (alvo - inicio) * passo / Passos;
                 BarraDeProgressoValorAtual = 100.0 * passo / Passos;
             }
+
+            Gravar();
 
             TestePressionado = EstadosDoBotao.EstadoNormal;
             IsTaskEncherTanqueNaoProcessando = true;

@@ -41,7 +41,8 @@ namespace BasicFertil.View
             Grid.SetRow(tankSpreader, 1);
             tankSpreader.SetBinding(TankSpreaderUI.TankCurrentProperty,
                 new Binding("ModeloApresentacao.TankCurrent", source: RootView));
-            tankSpreader.SetValue(TankSpreaderUI.TankSizeProperty, 800f);
+            tankSpreader.SetBinding(TankSpreaderUI.TankSizeProperty,
+                new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Configuracao.CapacidadeDoTanque", source: RootView));
             var tapTanque = new TapGestureRecognizer();
             tapTanque.SetBinding(TapGestureRecognizer.CommandProperty,
                 new Binding("ModeloApresentacao.BtnTanqueOperacao", source: RootView));

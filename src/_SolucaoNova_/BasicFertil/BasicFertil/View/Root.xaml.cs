@@ -69,7 +69,8 @@ namespace BasicFertil.View
             Grid.SetRow(tankSpreader, 1);
             tankSpreader.SetBinding(TankSpreaderUI.TankCurrentProperty,
                 new Binding("ModeloApresentacao.TankCurrent", source: this));
-            tankSpreader.SetValue(TankSpreaderUI.TankSizeProperty, 800f);
+            tankSpreader.SetBinding(TankSpreaderUI.TankSizeProperty,
+                new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Configuracao.CapacidadeDoTanque", source: this));
 
             var toqueTanque = new TapGestureRecognizer();
             toqueTanque.SetBinding(TapGestureRecognizer.CommandProperty,

@@ -68,7 +68,7 @@ namespace BasicFertil.View
                 tankSpreader.SetBinding(VisualElement.BackgroundColorProperty,
                     new Binding("ModeloApresentacao.OperacaoEstadoBtnTanque", converter: (IValueConverter)ObterRecursoEstatico("ConverterNodoBranco"), source: this));
                 tankSpreader.SetBinding(TankSpreaderUI.TankCurrentProperty, new Binding("ModeloApresentacao.TankCurrent", source: this));
-                tankSpreader.SetValue(TankSpreaderUI.TankSizeProperty, 800f);
+                tankSpreader.SetBinding(TankSpreaderUI.TankSizeProperty, new Binding("ModeloApresentacao.ControladorDoFertilViewModel.Configuracao.CapacidadeDoTanque", source: this));
                 var toqueTanque = new TapGestureRecognizer();
                 toqueTanque.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ModeloApresentacao.BtnTanqueOperacao", source: this));
                 tankSpreader.GestureRecognizers.Add(toqueTanque);
