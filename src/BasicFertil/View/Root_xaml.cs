@@ -107,9 +107,8 @@ namespace BasicFertil.View
             JuntarModelosDoControlador();
         }
 
-        // Os construtores em C# dos cartões do controlador, um por TipoControlador; na configuração, a taxa variada tem os cartões da dose.
-        // Na operação, os botões Taxa fixa / Taxa variada (em vez de Dose 1 / Dose 2) vêm nos modelos com disco (CriarTemplateOperacaoTanqueComDisco
-        // e o de taxa variada com disco e corte) e no de taxa variada com corte; os demais, inclusive o de dose com disco e corte, têm Dose 1 / Dose 2.
+        // Os construtores em C# dos cartões do controlador, um por TipoControlador; a taxa variada tem na configuração os cartões da dose.
+        // Na operação, Taxa fixa / Taxa variada (em vez de Dose 1 / Dose 2) vêm em CriarTemplateOperacaoTanqueComDisco e nos de taxa variada com corte.
         private void JuntarModelosDoControlador()
         {
             var configuracao = (ControladorFertilTemplateSelector)Resources["configuracaoTemplateSelector"];
