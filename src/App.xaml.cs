@@ -23,11 +23,12 @@ namespace BasicFertil
     {
         readonly NavigationController navegacao = new NavigationController();
 
-        public App()
+        // O controlador ao qual o aplicativo está ligado informa quantos motores tem.
+        public App(int quantidadeDeMotores = 1)
         {
             InitializeComponent();
 
-            var configuracao = new ConfiguracaoDoControlador();
+            var configuracao = new ConfiguracaoDoControlador { QuantidadeDeMotores = quantidadeDeMotores };
             var controladorDoFertil = new ControladorDoFertilViewModel(configuracao);
 
             var avisoDeSensorTrabalhoPopUp = new AvisoDeSensorTrabalhoPopUpViewModel(navegacao);

@@ -26,7 +26,8 @@ namespace Host
         readonly ContextoDaTela contexto;
         readonly SynchronizationContext contextoAnterior;
 
-        public Dispositivo()
+        // motores: the number of motors the connected controller reports.
+        public Dispositivo(int motores = 1)
         {
             contextoAnterior = SynchronizationContext.Current;
             contexto = new ContextoDaTela();
@@ -43,7 +44,7 @@ namespace Host
             // A device starts with no popup on the screen (the popup stack is one per process).
             PopupNavigation.Instance.PopAllAsync(false);
             Device.PlatformServices = this;
-            Aplicativo = new BasicFertil.App();
+            Aplicativo = new BasicFertil.App(motores);
             Aplicativo.SendStart();
             Aplicativo.MainPage?.SendAppearing();
             Bombear();

@@ -6,13 +6,22 @@ namespace Host
 {
     public static class Program
     {
-        public static int Main()
+        public static int Main(string[] args)
         {
             Console.OutputEncoding = Encoding.UTF8;
+            // The controller the app is connected to: --motores N gives its number of motors (1 or 2).
+            int motores = 1;
+            int opcao = Array.IndexOf(args, "--motores");
+            if (opcao >= 0 && (opcao + 1 >= args.Length || !int.TryParse(args[opcao + 1], out motores) || motores < 1 || motores > 2))
+            {
+                Console.WriteLine("uso: dotnet run --project stubs/Host [-- --motores <1|2>]");
+                return 2;
+            }
+
             Dispositivo dispositivo;
             try
             {
-                dispositivo = new Dispositivo();
+                dispositivo = new Dispositivo(motores);
             }
             catch (Exception e)
             {

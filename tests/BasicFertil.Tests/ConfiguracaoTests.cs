@@ -105,8 +105,6 @@ namespace BasicFertil.Tests
         [InlineData(Produto + ";BtnConfigurarTanque", "Capacidade do tanque (kg)", "1200", nameof(ConfiguracaoDoControlador.CapacidadeDoTanque))]
         [InlineData(Produto + ";BtnConfigurarFaixaDeErroDaDose", "Para não mostrar na tela (%)", "7", nameof(ConfiguracaoDoControlador.ParaNaoMostrarNaTela))]
         [InlineData(Produto + ";BtnConfigurarParametrosDoControlador", "Constante proporcional", "1,5", nameof(ConfiguracaoDoControlador.ConstanteProporcional))]
-        [InlineData("Root.BtnProduto;BtnConfiguracaoAvancada;BtnInerciaDoCorteDeSecao", "Tempo de abertura da seção (ms)", "450",
-            nameof(ConfiguracaoDoControlador.TempoAberturaDaSecao))]
         [InlineData("Root.BtnMotores;BtnConfiguracaoAvancada;BtnPulsos", "Pulsos do sensor do motor", "90",
             nameof(ConfiguracaoDoControlador.QuantidadePulsosDoSensorMotor))]
         [InlineData("Root.BtnDisco;BtnControleDiscoDistribuicao", "Atraso para desligar (s)", "3,5",
@@ -120,6 +118,21 @@ namespace BasicFertil.Tests
             while (!(d.PaginaAtual is Root))
                 d.Executar("tap Cancelar");
             Assert.Contains($"[entrada {campo}: {valor}]", Abrir(d, caminho));
+        }
+
+        // Com dois motores, o nó do produto leva à inércia do corte de seção.
+        [Fact]
+        public void InerciaDoCorteDeSecaoGuardaNoConfirmarEDescartaNoCancelar()
+        {
+            using var d = new Dispositivo(2);
+            const string inercia = "Produto;Configuração avançada;Inércia do corte de seção";
+            Abrir(d, inercia);
+            Executar(d, "type \"Tempo de abertura da seção (ms)\" 450", "tap Confirmar", "tap Confirmar");
+            Assert.Contains("[entrada Tempo de abertura da seção (ms): 450]", Abrir(d, inercia));
+
+            Executar(d, "type \"Tempo de abertura da seção (ms)\" 999", "tap Confirmar", "tap Cancelar");
+            Assert.Equal(450, Configuracao(d).TempoAberturaDaSecao);
+            Assert.Contains("[entrada Tempo de abertura da seção (ms): 450]", Abrir(d, inercia));
         }
 
         [Theory]

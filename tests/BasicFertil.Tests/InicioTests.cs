@@ -18,6 +18,18 @@ namespace BasicFertil.Tests
             Assert.Contains("Diurno", tela);
             Assert.Contains("→ ModeloApresentacao.BtnPopUpConfiguracaoSistema", tela);
         }
+
+        // O controlador informa dois motores: o Root já abre com o cartão deles.
+        [Fact]
+        public void ComDoisMotoresORootAbreComOCartaoDeDoisMotores()
+        {
+            using var dispositivo = new Dispositivo(2);
+
+            var tela = dispositivo.Executar("show");
+
+            Assert.Contains("Motor 2 → ModeloApresentacao.BtnMotores", tela);
+            Assert.Contains("Produto → ModeloApresentacao.BtnProduto", tela);
+        }
     
         [Fact]
         public void BackNoEditorENaPaginaVoltaSemGravar()

@@ -17,12 +17,11 @@ namespace BasicFertil.Tests
         // Taps Root's node in a configuration that shows it (the controller node shows with one motor and no sections).
         static Dispositivo Abrir(string no, out RootViewModel root)
         {
-            var d = new Dispositivo();
+            var d = new Dispositivo(no == "BtnControlador" || no == "BtnCorte" ? 1 : 2);
             root = ModeloDoRoot(d);
             if (no != "BtnControlador")
             {
                 var configuracao = root.ControladorDoFertilViewModel.Configuracao;
-                configuracao.QuantidadeDeMotores = no == "BtnCorte" ? 1 : 2;
                 configuracao.QuantidadeDeSecoes = 3;
                 configuracao.ControleDoDiscoAtivo = true;
                 d.Bombear();

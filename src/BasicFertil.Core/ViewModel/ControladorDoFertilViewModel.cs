@@ -67,7 +67,7 @@ namespace BasicFertil.Core.ViewModel
 
         public double Produtividade { get; private set; }
 
-        // Giros do motor (rpm): a vazão aplicada (kg/min) sobre o valor da calibração (kg por volta).
+        // Giros de cada motor (rpm): a vazão aplicada (kg/min), repartida entre os motores, sobre o valor da calibração (kg por volta).
         public double RpmDoMotor { get; private set; }
 
         public float TankCurrent { get; private set; }
@@ -96,7 +96,8 @@ namespace BasicFertil.Core.ViewModel
             Area += hectares;
             DoseAplicada = hectares > 0 ? aplicado / hectares : 0;
             Produtividade = hectares / segundos * 3600;
-            RpmDoMotor = Configuracao.ValorDaCalibracao > 0 ? aplicado / segundos * 60 / Configuracao.ValorDaCalibracao : 0;
+            RpmDoMotor = Configuracao.ValorDaCalibracao > 0
+                ? aplicado / segundos * 60 / Configuracao.ValorDaCalibracao / Configuracao.QuantidadeDeMotores : 0;
             Velocidade = (float)gps.Velocidade;
             PosicaoGPS = new Point(gps.Longitude, gps.Latitude);
         }

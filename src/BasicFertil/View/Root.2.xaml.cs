@@ -61,10 +61,10 @@ namespace BasicFertil.View
             Grid.SetColumnSpan(tituloProduto, 5);
             gridProduto.Children.Add(tituloProduto);
             gridProduto.Children.Add(CriarIcone(3, 1, "BasicFertil.Imagens.icone_dose_teorica.png"));
-            gridProduto.Children.Add(CriarTexto(3, 3, "Fonte24BoldCenter", "200,00"));
+            gridProduto.Children.Add(Ligado(CriarTexto(3, 3, "Fonte24BoldCenter", null), "Configuracao.DoseTeorica", "{0:N2}"));
             gridProduto.Children.Add(CriarTexto(3, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
             gridProduto.Children.Add(CriarIcone(5, 1, "BasicFertil.Imagens.icone_dose_real.png"));
-            gridProduto.Children.Add(CriarTexto(5, 3, "Fonte24BoldCenter", "200,09"));
+            gridProduto.Children.Add(Ligado(CriarTexto(5, 3, "Fonte24BoldCenter", null), "DoseAplicada", "{0:N2}"));
             gridProduto.Children.Add(CriarTexto(5, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
             gridProduto.Children.Add(frmBtnTanque);
 
@@ -80,10 +80,10 @@ namespace BasicFertil.View
                 "ModeloApresentacao. ConfiguracaoEstadoBtnMotor1", "BasicFertil.Imagens.img_motor.png",
                 ListaTextos.ConfiguracaoRootMotor, TapRootMotor));
             gridMotor.Children.Add(Centralizar(CriarIcone(3, 1, "BasicFertil.Imagens.icone_dose_real.png"), false));
-            gridMotor.Children.Add(Centralizar(CriarTexto(3, 3, "Fonte24Bold", "198,59"), true));
+            gridMotor.Children.Add(Centralizar(Ligado(CriarTexto(3, 3, "Fonte24Bold", null), "DoseAplicada", "{0:N2}"), true));
             gridMotor.Children.Add(CriarTexto(3, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
             gridMotor.Children.Add(Centralizar(CriarIcone(5, 1, "BasicFertil.Imagens.icone_giros_motor.png"), false));
-            gridMotor.Children.Add(Centralizar(CriarTexto(5, 3, "Fonte24Bold", "152"), true));
+            gridMotor.Children.Add(Centralizar(Ligado(CriarTexto(5, 3, "Fonte24Bold", null), "RpmDoMotor", "{0:N0}"), true));
             gridMotor.Children.Add(CriarTexto(5, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootRpm));
 
             var frmMotor = CriarCartao(2, gridMotor);

@@ -1,5 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
+using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -105,6 +106,10 @@ namespace BasicFertil.View
             rootTemplateSelector.Operacao = TemplateOperacao = new DataTemplate(new p { parentValues = new object[] { this }, root = this }.LoadDataTemplate);
             rootTemplateSelector.Navegacao = TemplateNavegacao = new DataTemplate(CriarAreaDeOperacao);
             JuntarModelosDoControlador();
+            // O cartão do controlador foi escolhido no InitializeComponent, antes de juntar os modelos: a tela é montada de novo.
+            var tela = ((Grid)Content).Children.OfType<Verion.Presentation.View.Layout.XamarinForms.Controls.ContentPresenter>().Single();
+            tela.ItemTemplate = null;
+            tela.ItemTemplate = rootTemplateSelector;
         }
 
         // Os construtores em C# dos cartões do controlador, um por TipoControlador; a taxa variada tem na configuração os cartões da dose.

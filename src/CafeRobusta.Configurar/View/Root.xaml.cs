@@ -44,28 +44,28 @@ namespace BasicFertil.View
             var gradeProduto = CriarGradeQuadro(0.030);
             gradeProduto.Children.Add(frmBtnProduto);
             gradeProduto.Children.Add(CriarImagem(3, 1, "BasicFertil.Imagens.icone_dose_real.png"));
-            gradeProduto.Children.Add(CriarRotulo(3, 3, "Fonte24BoldCenter", "198,59"));
+            gradeProduto.Children.Add(Ligado(CriarRotulo(3, 3, "Fonte24BoldCenter", null), "DoseAplicada", "{0:N2}"));
             gradeProduto.Children.Add(CriarRotulo(3, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
             gradeProduto.Children.Add(CriarImagem(5, 1, "BasicFertil.Imagens.icone_dose_teorica.png"));
-            gradeProduto.Children.Add(CriarRotulo(5, 3, "Fonte24BoldCenter", "200,00"));
+            gradeProduto.Children.Add(Ligado(CriarRotulo(5, 3, "Fonte24BoldCenter", null), "Configuracao.DoseTeorica", "{0:N2}"));
             gradeProduto.Children.Add(CriarRotulo(5, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
 
             var gradeMotor1 = CriarGradeQuadro(0.045);
             gradeMotor1.Children.Add(CriarBotaoNodo("ModeloApresentacao.BtnMotores", "ModeloApresentacao.ConfiguracaoEstadoBtnMotor1", "BasicFertil.Imagens.img_motor.png", "1", ListaTextos.ConfiguracaoRootMotor, TapRootMotor));
             gradeMotor1.Children.Add(CriarImagem(3, 1, "BasicFertil.Imagens.icone_dose_teorica.png", true));
-            gradeMotor1.Children.Add(CriarRotulo(3, 3, "Fonte24Bold", "200,00", true));
+            gradeMotor1.Children.Add(Ligado(CriarRotulo(3, 3, "Fonte24Bold", null, true), "Configuracao.DoseTeorica", "{0:N2}"));
             gradeMotor1.Children.Add(CriarRotulo(3, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
             gradeMotor1.Children.Add(CriarImagem(5, 1, "BasicFertil.Imagens.icone_giros_motor.png", true));
-            gradeMotor1.Children.Add(CriarRotulo(5, 3, "Fonte24Bold", "152", true));
+            gradeMotor1.Children.Add(Ligado(CriarRotulo(5, 3, "Fonte24Bold", null, true), "RpmDoMotor", "{0:N0}"));
             gradeMotor1.Children.Add(CriarRotulo(5, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootRpm));
 
             var gradeMotor2 = CriarGradeQuadro(0.045);
             gradeMotor2.Children.Add(CriarBotaoNodo("ModeloApresentacao.BtnMotores", "ModeloApresentacao.ConfiguracaoEstadoBtnMotor2", "BasicFertil.Imagens.img_motor.png", "2", ListaTextos.RootMotor2, TapRootMotor));
             gradeMotor2.Children.Add(CriarImagem(3, 1, "BasicFertil.Imagens.icone_dose_real.png", true));
-            gradeMotor2.Children.Add(CriarRotulo(3, 3, "Fonte24Bold", "198,59", true));
+            gradeMotor2.Children.Add(Ligado(CriarRotulo(3, 3, "Fonte24Bold", null, true), "DoseAplicada", "{0:N2}"));
             gradeMotor2.Children.Add(CriarRotulo(3, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
             gradeMotor2.Children.Add(CriarImagem(5, 1, "BasicFertil.Imagens.icone_giros_motor.png", true));
-            gradeMotor2.Children.Add(CriarRotulo(5, 3, "Fonte24Bold", "152", true));
+            gradeMotor2.Children.Add(Ligado(CriarRotulo(5, 3, "Fonte24Bold", null, true), "RpmDoMotor", "{0:N0}"));
             gradeMotor2.Children.Add(CriarRotulo(5, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootRpm));
 
             var gradeQuadros = new Grid

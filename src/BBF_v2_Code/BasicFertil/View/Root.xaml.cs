@@ -33,10 +33,10 @@ namespace BasicFertil.View
             Grid.SetColumnSpan(tituloProduto, 5);
             painelProduto.Children.Add(tituloProduto);
             painelProduto.Children.Add(CriarImagem(3, 1, "BasicFertil.Imagens.icone_dose_teorica.png", false));
-            painelProduto.Children.Add(CriarRotulo(3, 3, "Fonte24BoldCenter", "200,00"));
+            painelProduto.Children.Add(Ligado(CriarRotulo(3, 3, "Fonte24BoldCenter", null), "Configuracao.DoseTeorica", "{0:N2}"));
             painelProduto.Children.Add(CriarRotulo(3, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
             painelProduto.Children.Add(CriarImagem(5, 1, "BasicFertil.Imagens.icone_dose_real.png", false));
-            painelProduto.Children.Add(CriarRotulo(5, 3, "Fonte24BoldCenter", "200,09"));
+            painelProduto.Children.Add(Ligado(CriarRotulo(5, 3, "Fonte24BoldCenter", null), "DoseAplicada", "{0:N2}"));
             painelProduto.Children.Add(CriarRotulo(5, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
 
             var frmBtnTanque = new Frame
@@ -71,13 +71,13 @@ namespace BasicFertil.View
             painelMotor.Children.Add(CriarBotaoNodo("ModeloApresentacao.BtnMotores", "ModeloApresentacao.ConfiguracaoEstadoBtnMotor1",
                 "BasicFertil.Imagens.img_motor.png", ListaTextos.RootMotor1, TapRootMotor));
             painelMotor.Children.Add(CriarImagem(3, 1, "BasicFertil.Imagens.icone_dose_real.png", true));
-            var doseMotor = CriarRotulo(3, 3, "Fonte24Bold", "198,59");
+            var doseMotor = Ligado(CriarRotulo(3, 3, "Fonte24Bold", null), "DoseAplicada", "{0:N2}");
             doseMotor.HorizontalOptions = LayoutOptions.Center;
             doseMotor.VerticalOptions = LayoutOptions.Center;
             painelMotor.Children.Add(doseMotor);
             painelMotor.Children.Add(CriarRotulo(3, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla));
             painelMotor.Children.Add(CriarImagem(5, 1, "BasicFertil.Imagens.icone_giros_motor.png", true));
-            var girosMotor = CriarRotulo(5, 3, "Fonte24Bold", "152");
+            var girosMotor = Ligado(CriarRotulo(5, 3, "Fonte24Bold", null), "RpmDoMotor", "{0:N0}");
             girosMotor.HorizontalOptions = LayoutOptions.Center;
             girosMotor.VerticalOptions = LayoutOptions.Center;
             painelMotor.Children.Add(girosMotor);

@@ -51,10 +51,10 @@ namespace BasicFertil.View
             };
             painelProduto.Children.Add(frmBtnProduto);
             painelProduto.Children.Add(CriarImagem(3, 1, "BasicFertil.Imagens.icone_dose_real.png", false));
-            painelProduto.Children.Add(CriarRotulo(3, 3, "Fonte24BoldCenter", "198,59", false));
+            painelProduto.Children.Add(Ligado(CriarRotulo(3, 3, "Fonte24BoldCenter", null, false), "DoseAplicada", "{0:N2}"));
             painelProduto.Children.Add(CriarRotulo(3, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla, false));
             painelProduto.Children.Add(CriarImagem(5, 1, "BasicFertil.Imagens.icone_dose_teorica.png", false));
-            painelProduto.Children.Add(CriarRotulo(5, 3, "Fonte24BoldCenter", "200,00", false));
+            painelProduto.Children.Add(Ligado(CriarRotulo(5, 3, "Fonte24BoldCenter", null, false), "Configuracao.DoseTeorica", "{0:N2}"));
             painelProduto.Children.Add(CriarRotulo(5, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla, false));
 
             var motor1 = CriarBotaoMotor(rootView, "1", "ModeloApresentacao.ConfiguracaoEstadoBtnMotor1", ListaTextos.RootMotor1);
@@ -66,8 +66,8 @@ namespace BasicFertil.View
                 RowDefinitions = Linhas(1)
             };
             paineis.Children.Add(CriarMoldura(0, painelProduto));
-            paineis.Children.Add(CriarMoldura(2, CriarPainelMotor(motor1, "BasicFertil.Imagens.icone_dose_teorica.png", "200,00")));
-            paineis.Children.Add(CriarMoldura(4, CriarPainelMotor(motor2, "BasicFertil.Imagens.icone_dose_real.png", "198,59")));
+            paineis.Children.Add(CriarMoldura(2, CriarPainelMotor(motor1, "BasicFertil.Imagens.icone_dose_teorica.png", "Configuracao.DoseTeorica")));
+            paineis.Children.Add(CriarMoldura(4, CriarPainelMotor(motor2, "BasicFertil.Imagens.icone_dose_real.png", "DoseAplicada")));
 
             var molduraBase = new Frame
             {
@@ -109,7 +109,7 @@ namespace BasicFertil.View
             return botao;
         }
 
-        private static Grid CriarPainelMotor(BotaoNodo botao, string imagemDose, string dose)
+        private Grid CriarPainelMotor(BotaoNodo botao, string imagemDose, string dose)
         {
             var painel = new Grid
             {
@@ -118,10 +118,10 @@ namespace BasicFertil.View
             };
             painel.Children.Add(botao);
             painel.Children.Add(CriarImagem(3, 1, imagemDose, true));
-            painel.Children.Add(CriarRotulo(3, 3, "Fonte24Bold", dose, true));
+            painel.Children.Add(Ligado(CriarRotulo(3, 3, "Fonte24Bold", null, true), dose, "{0:N2}"));
             painel.Children.Add(CriarRotulo(3, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootDoseSigla, false));
             painel.Children.Add(CriarImagem(5, 1, "BasicFertil.Imagens.icone_giros_motor.png", true));
-            painel.Children.Add(CriarRotulo(5, 3, "Fonte24Bold", "152", true));
+            painel.Children.Add(Ligado(CriarRotulo(5, 3, "Fonte24Bold", null, true), "RpmDoMotor", "{0:N0}"));
             painel.Children.Add(CriarRotulo(5, 5, "Fonte18BoldCenter", ListaTextos.ConfiguracaoRootRpm, false));
             return painel;
         }
