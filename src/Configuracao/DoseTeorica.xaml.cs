@@ -40,6 +40,7 @@ namespace BasicFertil.View.Configuracao
             var radioTaxaFixa = new RadioButton();
             radioTaxaFixa.SetValue(Grid.RowProperty, 2);
             radioTaxaFixa.SetValue(Grid.ColumnProperty, 1);
+            radioTaxaFixa.SetBinding(RadioButton.IsCheckedProperty, new Binding("ModeloApresentacao.TaxaFixa", source: DoseTeoricaView));
             grid.Children.Add(radioTaxaFixa);
 
             var labelTaxaFixa = new ProportionalLabel();
@@ -64,6 +65,7 @@ namespace BasicFertil.View.Configuracao
             var radioTaxaVariada = new RadioButton();
             radioTaxaVariada.SetValue(Grid.RowProperty, 4);
             radioTaxaVariada.SetValue(Grid.ColumnProperty, 1);
+            radioTaxaVariada.SetBinding(RadioButton.IsCheckedProperty, new Binding("ModeloApresentacao.TaxaVariada", source: DoseTeoricaView));
             grid.Children.Add(radioTaxaVariada);
 
             var labelTaxaVariada = new ProportionalLabel();
@@ -80,7 +82,7 @@ namespace BasicFertil.View.Configuracao
             frameProduto.StyleClass = new List<string> {"FramePadraoProduto"};
             var labelProduto = new ProportionalLabel();
             labelProduto.StyleClass = new List<string> {"Fonte28BoldCenter"};
-            labelProduto.SetValue(Label.TextProperty, "400,00");
+            labelProduto.SetBinding(Label.TextProperty, new Binding("ModeloApresentacao.FaixaDeDose", source: DoseTeoricaView));
             frameProduto.Content = labelProduto;
             grid.Children.Add(frameProduto);
 

@@ -29,6 +29,7 @@ namespace BasicFertil.View.Configuracao
             BindingContext = ModeloApresentacao = viewModel;
 
             InitializeComponent();
+            CaixaDaDose.Content = (Frame)LoadDataTemplate();
         }
 
         public DoseTeoricaViewModel ModeloApresentacao { get; }

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using NetTopologySuite.Features;
 using NetTopologySuite.Geometries;
 using Verion.Presentation.View.Layout.XamarinForms.Controls;
@@ -19,20 +18,14 @@ namespace Verion.Presentation.View.Components.XamarinForms
         public static readonly BindableProperty ZoomProperty =
             Apoio.Propriedade<ShapeFromResourceUI, double>(nameof(Zoom), 1.0, aoMudar: m => m.Mostrar());
 
-        // The range of the shapes' first numeric attribute (a prescription map's dose).
-        public static readonly BindableProperty DoseMinimaProperty = Apoio.Propriedade<ShapeFromResourceUI, double>(nameof(DoseMinima));
-
-        public static readonly BindableProperty DoseMaximaProperty = Apoio.Propriedade<ShapeFromResourceUI, double>(nameof(DoseMaxima));
-
         readonly Xamarin.Forms.Label formas = new Xamarin.Forms.Label();
         readonly Xamarin.Forms.Label zoom = new Xamarin.Forms.Label();
         readonly Xamarin.Forms.Label centro = new Xamarin.Forms.Label();
-        readonly Xamarin.Forms.Label dose = new Xamarin.Forms.Label();
         Coordinate coordenadaDoCentro;
 
         public ShapeFromResourceUI()
         {
-            Content = new StackLayout { Children = { formas, zoom, centro, dose } };
+            Content = new StackLayout { Children = { formas, zoom, centro } };
             Mostrar();
         }
 
@@ -46,18 +39,6 @@ namespace Verion.Presentation.View.Components.XamarinForms
         {
             get => (double)GetValue(ZoomProperty);
             set => SetValue(ZoomProperty, value);
-        }
-
-        public double DoseMinima
-        {
-            get => (double)GetValue(DoseMinimaProperty);
-            set => SetValue(DoseMinimaProperty, value);
-        }
-
-        public double DoseMaxima
-        {
-            get => (double)GetValue(DoseMaximaProperty);
-            set => SetValue(DoseMaximaProperty, value);
         }
 
         public void Clear() => Shape = null;
@@ -78,21 +59,13 @@ namespace Verion.Presentation.View.Components.XamarinForms
 
         public void ZoomOut() => Zoom /= 2;
 
-        // Other shapes: a new view, not centred yet, and their dose range.
+        // Other shapes: a new view, not centred yet.
         void FormasMudaram()
         {
             coordenadaDoCentro = null;
             Zoom = 1;
-            var valores = new List<double>();
-            var atributo = Shape?.SelectMany(f => f.Attributes.GetNames().Where(n => EhNumero(f.Attributes[n]))).FirstOrDefault();
-            if (atributo != null)
-                valores.AddRange(Shape.Select(f => f.Attributes[atributo]).Where(EhNumero).Select(Convert.ToDouble));
-            DoseMinima = valores.Count > 0 ? valores.Min() : 0;
-            DoseMaxima = valores.Count > 0 ? valores.Max() : 0;
             Mostrar();
         }
-
-        static bool EhNumero(object valor) => valor is double || valor is float || valor is decimal || valor is int || valor is long;
 
         void Mostrar()
         {
@@ -101,7 +74,6 @@ namespace Verion.Presentation.View.Components.XamarinForms
             zoom.Text = string.Format(cultura, "Zoom: {0}x", Zoom);
             centro.Text = coordenadaDoCentro == null ? "Centro: -"
                 : string.Format(cultura, "Centro: {0:N4}; {1:N4}", coordenadaDoCentro.X, coordenadaDoCentro.Y);
-            dose.Text = string.Format(cultura, "Dose: {0:N2} a {1:N2}", DoseMinima, DoseMaxima);
         }
     }
 }

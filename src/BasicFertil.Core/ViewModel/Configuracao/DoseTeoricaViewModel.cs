@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Input;
+using NetTopologySuite.Features;
 using BasicFertil.Core.ViewModel.Dados;
 using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
@@ -18,8 +22,6 @@ namespace BasicFertil.Core.ViewModel.Configuracao
                 configuracao.DoseTeorica = NumDoseTeorica;
                 configuracao.ControleTaxaVariada = TaxaVariada;
                 configuracao.MapaDeTaxaVariada = Mapa;
-                configuracao.DoseMinimaDoMapa = DoseMinima;
-                configuracao.DoseMaximaDoMapa = DoseMaxima;
                 Concluir(Void.Value);
             });
         }
@@ -34,12 +36,10 @@ namespace BasicFertil.Core.ViewModel.Configuracao
             set => TaxaVariada = !value;
         }
 
-        // The imported shapes; the map control gives back their dose range.
+        // As formas importadas do shapefile.
         public object Mapa { get; set; }
 
-        public double DoseMinima { get; set; }
-
-        public double DoseMaxima { get; set; }
+        public string FaixaDeDose => FaixaDeDoseDo(Mapa as IEnumerable<IFeature>);
 
         public ICommand BtnConfirmar { get; }
 
@@ -48,8 +48,20 @@ namespace BasicFertil.Core.ViewModel.Configuracao
             NumDoseTeorica = configuracao.DoseTeorica;
             TaxaVariada = configuracao.ControleTaxaVariada;
             Mapa = configuracao.MapaDeTaxaVariada;
-            DoseMinima = configuracao.DoseMinimaDoMapa;
-            DoseMaxima = configuracao.DoseMaximaDoMapa;
         }
+
+        // A dose é o campo numérico DOSE ou TAXA; sem ele, o primeiro campo numérico.
+        static string FaixaDeDoseDo(IEnumerable<IFeature> formas)
+        {
+            var atributos = formas?.Select(f => f.Attributes).ToList() ?? new List<IAttributesTable>();
+            var numericos = atributos.SelectMany(a => a.GetNames().Where(n => EhNumero(a[n]))).Distinct().ToList();
+            var campo = numericos.FirstOrDefault(n => new[] { "DOSE", "TAXA" }.Contains(n.ToUpperInvariant())) ?? numericos.FirstOrDefault();
+            if (campo == null)
+                return "-";
+            var doses = atributos.Where(a => EhNumero(a.GetOptionalValue(campo))).Select(a => Convert.ToDouble(a[campo])).ToList();
+            return string.Format("{0:N2} – {1:N2}", doses.Min(), doses.Max());
+        }
+
+        static bool EhNumero(object valor) => valor is double || valor is float || valor is decimal || valor is int || valor is long;
     }
 }

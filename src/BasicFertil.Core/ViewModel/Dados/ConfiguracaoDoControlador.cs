@@ -32,10 +32,8 @@ namespace BasicFertil.Core.ViewModel.Dados
         // Dose
         public double DoseTeorica { get; set; } = 200;
 
-        // Mapa de taxa variada (shapefile) e a faixa de dose dele
+        // Mapa de taxa variada (shapefile)
         public object MapaDeTaxaVariada { get; set; }
-        public double DoseMinimaDoMapa { get; set; }
-        public double DoseMaximaDoMapa { get; set; }
 
         // Faixa de erro da dose (%)
         public double ParaNaoMostrarNaTela { get; set; } = 5;
