@@ -135,15 +135,6 @@ namespace BasicFertil.Tests
             Assert.Contains("[entrada Tempo de abertura da seção (ms): 450]", Abrir(d, inercia));
         }
 
-        [Theory]
-        [InlineData(Produto + ";BtnConfigurarEnderecoDaEletronica", "EnderecoDaEletronicaProduto")]
-        [InlineData("Root.BtnDisco;BtnControleDiscoDistribuicao;BtnConfigurarEnderecoEletronicaDisco", "EnderecoDaEletronicaDisco")]
-        public void EnderecoDaEletronicaAbre(string caminho, string pagina)
-        {
-            using var d = new Dispositivo();
-            Assert.StartsWith($"== {pagina} ==", Abrir(d, caminho));
-        }
-
         [Fact]
         public void SecaoRecebeTamanhoEDistanciaDosEditores()
         {

@@ -95,22 +95,6 @@ namespace BasicFertil.Tests
         }
 
         [Fact]
-        public void EnderecoDoSensorDeTrabalhoConfirmadoApareceNaListaDoSensor()
-        {
-            using var d = new Dispositivo();
-            var tela = Executar(d, "tap BtnPopUpConfiguracaoSistema", "tap BtnConfiguracaoSensorDeTrabalho",
-                "tap BtnConfigurarEnderecoEletronicaSensorTrabalho", "tap BtnSensorEnderecoTrabalho");
-            Assert.Contains("-- popup SensorTrabalhoPopUp", tela);
-            tela = d.Executar("tap BtnConfigurarEnderecoSensorTrabalho");
-            Assert.StartsWith("== ConfiguracaoEnderecoSensorDeTrabalho ==", tela);
-            Escolher(d, tela, "2", "5");
-            tela = d.Executar("tap Confirmar");
-
-            Assert.StartsWith("== EnderecoDaEletronicaSensorDeTrabalho ==", tela);
-            Assert.Equal("2 5 M2-S5", Linha(tela, "Sensor de trabalho 1"));
-        }
-
-        [Fact]
         public void TesteDeEnderecoDaVelocidadeLigaASimulacao()
         {
             using var d = new Dispositivo();

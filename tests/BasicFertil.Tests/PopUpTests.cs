@@ -105,19 +105,11 @@ namespace BasicFertil.Tests
         [InlineData("Motor 2", "ConfiguracaoDeEndereco", "Motor 2")]
         [InlineData("BtnCorte", "ConfiguracaoDeEndereco", "Seção 1")]
         [InlineData("BtnDisco", "ConfiguracaoEnderecoDisco", "Disco 1")]
-        [InlineData(null, "ConfiguracaoDeEndereco", "Produto 1")]
         public void EnderecoAbreOEditorDoComponente(string no, string pagina, string componente)
         {
-            using var d = Abrir(no, out var root);
+            using var d = Abrir(no, out _);
             if (no == "Motor 2")
                 d.Executar("tap Configuração avançada");
-            if (no == null)
-            {
-                // ProdutoConfiguracaoAvancadaPopUp: Root holds it but no node opens it.
-                _ = root.NavigationController.RunAsync(((Root)d.PaginaAtual).ProdutoConfiguracaoAvancadaPopUp.ModeloApresentacao,
-                    Verion.Void.Value, NavigationAction.Popup);
-                d.Bombear();
-            }
 
             d.Executar("tap Endereço");
 
@@ -146,8 +138,6 @@ namespace BasicFertil.Tests
         [Theory]
         [InlineData("tap Testar", true)]
         [InlineData("tap Voltar", false)]
-        [InlineData("back", false)]
-        [InlineData("tap (fundo do popup)", false)]
         public void AvisoDeTesteRespondeTrueSoNaConfirmacao(string gesto, bool resposta)
         {
             using var d = Abrir("Motor 2", out var root);

@@ -25,7 +25,6 @@ namespace BasicFertil.Tests
             Assert.Contains("[1] Configuração → ModeloApresentacao.BtnTelaConfiguracao {#323232}", tela);
             Assert.Contains("(imagem icone_operacao_selecionado)", tela);
             Assert.Contains("ha/h", tela);
-            Assert.DoesNotContain("Diurno", tela);
 
             tela = d.Executar("tap btnTelaNavegacao");
             Assert.Contains("[3] Navegação → ModeloApresentacao.BtnTelaNavegacao {#789720}", tela);

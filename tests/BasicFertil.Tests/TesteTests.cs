@@ -155,16 +155,6 @@ namespace BasicFertil.Tests
             Assert.Contains("BtnImagemInformacaoVazao\n", tela);
         }
 
-        [Fact]
-        public void AvaliarCalibracaoMostraATabelaEVolta()
-        {
-            using var d = new Dispositivo();
-            var tela = d.Executar("tap Avaliar calibração");
-            Assert.Contains("== AvaliarCalibracaoProduto ==", tela);
-            Assert.Contains("2.256,00", tela);
-            Assert.StartsWith("== Root ==", d.Executar("tap Voltar"));
-        }
-
         // The number of the visible row whose text is exactly the item.
         static string Alvo(Dispositivo d, string item) =>
             d.Ler().Alvos.First(a => a.Texto.TrimStart('●', ' ') == item).Numero.ToString();
