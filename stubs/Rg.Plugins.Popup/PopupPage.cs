@@ -11,9 +11,6 @@ namespace Rg.Plugins.Popup.Pages
         public static readonly BindableProperty AnimationProperty =
             BindableProperty.Create(nameof(Animation), typeof(IPopupAnimation), typeof(PopupPage));
 
-        public static readonly BindableProperty HasSystemPaddingProperty =
-            BindableProperty.Create(nameof(HasSystemPadding), typeof(bool), typeof(PopupPage), true);
-
         public static readonly BindableProperty CloseWhenBackgroundIsClickedProperty =
             BindableProperty.Create(nameof(CloseWhenBackgroundIsClicked), typeof(bool), typeof(PopupPage), true);
 
@@ -21,12 +18,6 @@ namespace Rg.Plugins.Popup.Pages
         {
             get => (IPopupAnimation)GetValue(AnimationProperty);
             set => SetValue(AnimationProperty, value);
-        }
-
-        public bool HasSystemPadding
-        {
-            get => (bool)GetValue(HasSystemPaddingProperty);
-            set => SetValue(HasSystemPaddingProperty, value);
         }
 
         public bool CloseWhenBackgroundIsClicked

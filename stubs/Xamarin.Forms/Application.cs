@@ -110,14 +110,6 @@ namespace Xamarin.Forms
         {
         }
 
-        protected virtual void OnSleep()
-        {
-        }
-
-        protected virtual void OnResume()
-        {
-        }
-
         public void SendStart() => OnStart();
 
         public void Quit() => Device.PlatformServices?.QuitApplication();

@@ -157,32 +157,6 @@ namespace Xamarin.Forms
                 Store(slot, true, true, null);
         }
 
-        public void ClearValue(BindableProperty property)
-        {
-            if (property?.IsReadOnly == true)
-                throw new InvalidOperationException($"The BindableProperty \"{property.PropertyName}\" is readonly.");
-            ClearLocal(property);
-        }
-
-        public void ClearValue(BindablePropertyKey propertyKey)
-            => ClearLocal((propertyKey ?? throw new ArgumentNullException(nameof(propertyKey))).BindableProperty);
-
-        void ClearLocal(BindableProperty property)
-        {
-            var slot = GetSlot(property, false);
-            if (slot == null)
-                return;
-            slot.DynamicKey = null;
-            if (slot.HasLocal)
-                Store(slot, false, true, null);
-        }
-
-        public bool IsSet(BindableProperty targetProperty)
-        {
-            var slot = GetSlot(targetProperty, false);
-            return slot != null && (slot.HasLocal || slot.HasLow && targetProperty != BindingContextProperty);
-        }
-
         public void SetBinding(BindableProperty targetProperty, BindingBase binding)
         {
             if (binding == null)
@@ -215,13 +189,6 @@ namespace Xamarin.Forms
                 RemoveBinding(property);
             slot.DynamicKey = key;
             ApplyDynamicResource(slot);
-        }
-
-        internal void RemoveDynamicResource(BindableProperty property)
-        {
-            var slot = GetSlot(property, false);
-            if (slot != null)
-                slot.DynamicKey = null;
         }
 
         void ApplyDynamicResource(Slot slot)
@@ -258,8 +225,6 @@ namespace Xamarin.Forms
             ApplyBindings(true);
             OnBindingContextChanged();
         }
-
-        protected void ApplyBindings() => ApplyBindings(false);
 
         void ApplyBindings(bool contextOnly)
         {

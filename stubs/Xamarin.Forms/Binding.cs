@@ -36,8 +36,6 @@ namespace Xamarin.Forms
 
     public sealed class Binding : BindingBase
     {
-        public const string SelfPath = ".";
-
         public Binding()
         {
         }

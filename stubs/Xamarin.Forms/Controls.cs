@@ -118,33 +118,11 @@ namespace Xamarin.Forms
     public class Span : Element
     {
         public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(Span), "");
-        public static readonly BindableProperty TextColorProperty = BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(Span), Color.Default);
-        public static readonly BindableProperty FontSizeProperty = BindableProperty.Create(nameof(FontSize), typeof(double), typeof(Span), -1d);
-        public static readonly BindableProperty FontAttributesProperty = BindableProperty.Create(nameof(FontAttributes), typeof(FontAttributes), typeof(Span), FontAttributes.None);
 
         public string Text
         {
             get => (string)GetValue(TextProperty);
             set => SetValue(TextProperty, value);
-        }
-
-        public Color TextColor
-        {
-            get => (Color)GetValue(TextColorProperty);
-            set => SetValue(TextColorProperty, value);
-        }
-
-        [TypeConverter(typeof(FontSizeConverter))]
-        public double FontSize
-        {
-            get => (double)GetValue(FontSizeProperty);
-            set => SetValue(FontSizeProperty, value);
-        }
-
-        public FontAttributes FontAttributes
-        {
-            get => (FontAttributes)GetValue(FontAttributesProperty);
-            set => SetValue(FontAttributesProperty, value);
         }
     }
 
@@ -156,13 +134,8 @@ namespace Xamarin.Forms
         internal Keyboard(string name) => _name = name;
 
         public static Keyboard Default { get; } = new Keyboard(nameof(Default));
-        public static Keyboard Plain { get; } = new Keyboard(nameof(Plain));
-        public static Keyboard Chat { get; } = new Keyboard(nameof(Chat));
-        public static Keyboard Email { get; } = new Keyboard(nameof(Email));
         public static Keyboard Numeric { get; } = new Keyboard(nameof(Numeric));
-        public static Keyboard Telephone { get; } = new Keyboard(nameof(Telephone));
         public static Keyboard Text { get; } = new Keyboard(nameof(Text));
-        public static Keyboard Url { get; } = new Keyboard(nameof(Url));
 
         public override string ToString() => _name;
     }
@@ -227,7 +200,6 @@ namespace Xamarin.Forms
         public static readonly BindableProperty VerticalTextAlignmentProperty = BindableProperty.Create(nameof(VerticalTextAlignment), typeof(TextAlignment), typeof(Entry), TextAlignment.Center);
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
-        public event EventHandler Completed;
 
         public string Text
         {
@@ -278,12 +250,6 @@ namespace Xamarin.Forms
             set => SetValue(VerticalTextAlignmentProperty, value);
         }
 
-        public void SendCompleted()
-        {
-            if (IsEnabled)
-                Completed?.Invoke(this, EventArgs.Empty);
-        }
-
         protected override SizeRequest OnMeasure(double widthConstraint, double heightConstraint)
             => new SizeRequest(new Size(5 * DefaultItemSize, DefaultItemSize));
     }
@@ -302,18 +268,13 @@ namespace Xamarin.Forms
             });
         public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(Button), null,
             propertyChanged: (b, o, n) => ((Button)b).RefreshIsEnabledProperty());
-        public static readonly BindableProperty FontSizeProperty = BindableProperty.Create(nameof(FontSize), typeof(double), typeof(Button), -1d,
-            defaultValueCreator: b => Device.GetNamedSize(NamedSize.Default, typeof(Button)));
         public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(Button), null);
-        public static readonly BindableProperty FontAttributesProperty = BindableProperty.Create(nameof(FontAttributes), typeof(FontAttributes), typeof(Button), FontAttributes.None);
         public static readonly BindableProperty BorderColorProperty = BindableProperty.Create(nameof(BorderColor), typeof(Color), typeof(Button), Color.Default);
         public static readonly BindableProperty BorderWidthProperty = BindableProperty.Create(nameof(BorderWidth), typeof(double), typeof(Button), -1d);
         public static readonly BindableProperty CornerRadiusProperty = BindableProperty.Create(nameof(CornerRadius), typeof(int), typeof(Button), -1);
         [Obsolete("BorderRadiusProperty is obsolete as of 2.5.0. Please use CornerRadius instead.")]
         public static readonly BindableProperty BorderRadiusProperty = BindableProperty.Create(nameof(BorderRadius), typeof(int), typeof(Button), -1,
             propertyChanged: (b, o, n) => ((Button)b).CornerRadius = (int)n);
-        public static readonly BindableProperty ImageSourceProperty = BindableProperty.Create(nameof(ImageSource), typeof(ImageSource), typeof(Button), null);
-        public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(Button), default(Thickness));
 
         public event EventHandler Clicked;
 
@@ -341,23 +302,10 @@ namespace Xamarin.Forms
             set => SetValue(CommandParameterProperty, value);
         }
 
-        [TypeConverter(typeof(FontSizeConverter))]
-        public double FontSize
-        {
-            get => (double)GetValue(FontSizeProperty);
-            set => SetValue(FontSizeProperty, value);
-        }
-
         public string FontFamily
         {
             get => (string)GetValue(FontFamilyProperty);
             set => SetValue(FontFamilyProperty, value);
-        }
-
-        public FontAttributes FontAttributes
-        {
-            get => (FontAttributes)GetValue(FontAttributesProperty);
-            set => SetValue(FontAttributesProperty, value);
         }
 
         public Color BorderColor
@@ -383,18 +331,6 @@ namespace Xamarin.Forms
         {
             get => CornerRadius;
             set => SetValue(BorderRadiusProperty, value);
-        }
-
-        public ImageSource ImageSource
-        {
-            get => (ImageSource)GetValue(ImageSourceProperty);
-            set => SetValue(ImageSourceProperty, value);
-        }
-
-        public Thickness Padding
-        {
-            get => (Thickness)GetValue(PaddingProperty);
-            set => SetValue(PaddingProperty, value);
         }
 
         protected override bool IsEnabledCore => base.IsEnabledCore && (Command?.CanExecute(CommandParameter) ?? true);
@@ -427,13 +363,6 @@ namespace Xamarin.Forms
 
     public class BoxView : View
     {
-        public static readonly BindableProperty ColorProperty = BindableProperty.Create(nameof(Color), typeof(Color), typeof(BoxView), Color.Default);
-
-        public Color Color
-        {
-            get => (Color)GetValue(ColorProperty);
-            set => SetValue(ColorProperty, value);
-        }
     }
 
     public class CheckedChangedEventArgs : EventArgs

@@ -8,15 +8,8 @@ namespace Xamarin.Forms
 {
     public static class Device
     {
-        public const string iOS = "iOS";
-        public const string Android = "Android";
-        public const string UWP = "UWP";
-        public const string macOS = "macOS";
-
         static SynchronizationContext s_mainContext;
         static readonly HashSet<Timer> s_timers = new HashSet<Timer>();
-
-        public static string RuntimePlatform => Android;
 
         // Set by the platform (the host): what Application.Quit asks of it.
         public static Internals.IPlatformServices PlatformServices { get; set; }
@@ -96,7 +89,5 @@ namespace Xamarin.Forms
                     return 14;
             }
         }
-
-        public static double GetNamedSize(NamedSize size, Element targetElement) => GetNamedSize(size, targetElement?.GetType());
     }
 }

@@ -30,8 +30,6 @@ namespace Xamarin.Forms
         List<Element> _attached;
         ResourceDictionary _resources;
 
-        public Guid Id { get; } = Guid.NewGuid();
-
         public string StyleId
         {
             get => _styleId;

@@ -75,8 +75,6 @@ namespace Xamarin.Forms
         {
         }
 
-        public ColumnDefinition(GridLength width) => Width = width;
-
         public event EventHandler SizeChanged;
 
         [TypeConverter(typeof(GridLengthTypeConverter))]
@@ -95,8 +93,6 @@ namespace Xamarin.Forms
         public RowDefinition()
         {
         }
-
-        public RowDefinition(GridLength height) => Height = height;
 
         public event EventHandler SizeChanged;
 

@@ -12,13 +12,10 @@ namespace Xamarin.Forms
     {
         IReadOnlyList<Page> ModalStack { get; }
         IReadOnlyList<Page> NavigationStack { get; }
-        void InsertPageBefore(Page page, Page before);
         Task<Page> PopAsync();
         Task<Page> PopAsync(bool animated);
         Task<Page> PopModalAsync();
         Task<Page> PopModalAsync(bool animated);
-        Task PopToRootAsync();
-        Task PopToRootAsync(bool animated);
         Task PushAsync(Page page);
         Task PushAsync(Page page, bool animated);
         Task PushModalAsync(Page page);
@@ -153,10 +150,6 @@ namespace Xamarin.Forms
     {
         public static readonly BindableProperty HasNavigationBarProperty = BindableProperty.CreateAttached("HasNavigationBar", typeof(bool), typeof(Page), true);
 
-        public NavigationPage()
-        {
-        }
-
         public NavigationPage(Page root) => PushCore(root);
 
         internal IReadOnlyList<Page> Stack => InternalChildren.Cast<Page>().ToList();
@@ -166,9 +159,6 @@ namespace Xamarin.Forms
         public int StackDepth => InternalChildren.Count;
 
         public static bool GetHasNavigationBar(BindableObject page) => (bool)page.GetValue(HasNavigationBarProperty);
-        public static void SetHasNavigationBar(BindableObject page, bool value) => page.SetValue(HasNavigationBarProperty, value);
-
-        public Task PushAsync(Page page) => PushAsync(page, true);
 
         public Task PushAsync(Page page, bool animated)
         {
@@ -179,15 +169,6 @@ namespace Xamarin.Forms
         public Task<Page> PopAsync() => PopAsync(true);
 
         public Task<Page> PopAsync(bool animated) => Task.FromResult(StackDepth > 1 ? PopCore(CurrentPage) : null);
-
-        public Task PopToRootAsync() => PopToRootAsync(true);
-
-        public Task PopToRootAsync(bool animated)
-        {
-            while (StackDepth > 1)
-                PopCore(CurrentPage);
-            return Task.CompletedTask;
-        }
 
         internal void PushCore(Page page)
         {
@@ -218,16 +199,6 @@ namespace Xamarin.Forms
                     CurrentPage?.SendAppearing();
             }
             return page;
-        }
-
-        internal void InsertPageBeforeCore(Page page, Page before)
-        {
-            int index = InternalChildren.IndexOf(before);
-            if (index < 0)
-                throw new ArgumentException("before must be a child of the NavigationPage", nameof(before));
-            if (page.Parent != null)
-                throw new InvalidOperationException("Page must not already have a parent.");
-            InternalChildren.Insert(index, page);
         }
 
         protected override bool OnBackButtonPressed()
@@ -280,8 +251,6 @@ namespace Xamarin.Forms
 
         public IReadOnlyList<Page> NavigationStack => NavigationPage?.Stack ?? new Page[0];
 
-        public void InsertPageBefore(Page page, Page before) => RequireNavigationPage.InsertPageBeforeCore(page, before);
-
         public Task<Page> PopAsync() => PopAsync(true);
 
         public Task<Page> PopAsync(bool animated) => RequireNavigationPage.PopAsync(animated);
@@ -294,10 +263,6 @@ namespace Xamarin.Forms
             var top = application.ModalStackInternal.LastOrDefault();
             return Task.FromResult(top == null ? null : application.PopModalCore(top));
         }
-
-        public Task PopToRootAsync() => PopToRootAsync(true);
-
-        public Task PopToRootAsync(bool animated) => RequireNavigationPage.PopToRootAsync(animated);
 
         public Task PushAsync(Page page) => PushAsync(page, true);
 

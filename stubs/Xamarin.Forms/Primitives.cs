@@ -20,14 +20,6 @@ namespace Xamarin.Forms
             _isDefault = false;
         }
 
-        public Color(double r, double g, double b) : this(r, g, b, 1)
-        {
-        }
-
-        public Color(double value) : this(value, value, value, 1)
-        {
-        }
-
         Color(bool isDefault)
         {
             R = G = B = A = -1;
@@ -49,27 +41,11 @@ namespace Xamarin.Forms
         public static readonly Color White = FromRgb(255, 255, 255);
         public static readonly Color Red = FromRgb(255, 0, 0);
         public static readonly Color Green = FromRgb(0, 128, 0);
-        public static readonly Color Lime = FromRgb(0, 255, 0);
-        public static readonly Color Blue = FromRgb(0, 0, 255);
-        public static readonly Color Navy = FromRgb(0, 0, 128);
-        public static readonly Color Yellow = FromRgb(255, 255, 0);
-        public static readonly Color Orange = FromRgb(255, 165, 0);
         public static readonly Color Gray = FromRgb(128, 128, 128);
-        public static readonly Color DarkGray = FromRgb(169, 169, 169);
-        public static readonly Color LightGray = FromRgb(211, 211, 211);
         public static readonly Color Silver = FromRgb(192, 192, 192);
-        public static readonly Color Purple = FromRgb(128, 0, 128);
-        public static readonly Color Maroon = FromRgb(128, 0, 0);
-        public static readonly Color Olive = FromRgb(128, 128, 0);
-        public static readonly Color Teal = FromRgb(0, 128, 128);
-        public static readonly Color Aqua = FromRgb(0, 255, 255);
-        public static readonly Color Fuchsia = FromRgb(255, 0, 255);
-        public static readonly Color Pink = FromRgb(255, 192, 203);
 
         public static Color FromRgb(int r, int g, int b) => FromRgba(r, g, b, 255);
         public static Color FromRgba(int r, int g, int b, int a) => new Color(r / 255.0, g / 255.0, b / 255.0, a / 255.0);
-        public static Color FromRgb(double r, double g, double b) => new Color(r, g, b, 1);
-        public static Color FromRgba(double r, double g, double b, double a) => new Color(r, g, b, a);
 
         // "#RGB", "#ARGB", "#RRGGBB" or "#AARRGGBB" ('#' optional); anything else gives Color.Default.
         public static Color FromHex(string hex)
@@ -91,12 +67,6 @@ namespace Xamarin.Forms
                     return Default;
             }
         }
-
-        // "#AARRGGBB"
-        public string ToHex()
-            => IsDefault ? "Default" : $"#{To255(A):X2}{To255(R):X2}{To255(G):X2}{To255(B):X2}";
-
-        static int To255(double v) => (int)Math.Round(v * 255);
 
         public bool Equals(Color other)
             => _isDefault || other._isDefault ? _isDefault == other._isDefault : R == other.R && G == other.G && B == other.B && A == other.A;
@@ -162,7 +132,6 @@ namespace Xamarin.Forms
     {
         public static readonly LayoutOptions Start = new LayoutOptions(LayoutAlignment.Start, false);
         public static readonly LayoutOptions Center = new LayoutOptions(LayoutAlignment.Center, false);
-        public static readonly LayoutOptions End = new LayoutOptions(LayoutAlignment.End, false);
         public static readonly LayoutOptions Fill = new LayoutOptions(LayoutAlignment.Fill, false);
         public static readonly LayoutOptions StartAndExpand = new LayoutOptions(LayoutAlignment.Start, true);
         public static readonly LayoutOptions CenterAndExpand = new LayoutOptions(LayoutAlignment.Center, true);
@@ -186,8 +155,6 @@ namespace Xamarin.Forms
 
     public struct Point
     {
-        public static Point Zero = new Point();
-
         public Point(double x, double y)
         {
             X = x;
@@ -212,15 +179,12 @@ namespace Xamarin.Forms
 
         public double Width { get; set; }
         public double Height { get; set; }
-        public bool IsZero => Width == 0 && Height == 0;
 
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "{{Width={0} Height={1}}}", Width, Height);
     }
 
     public struct Rectangle
     {
-        public static Rectangle Zero = new Rectangle();
-
         public Rectangle(double x, double y, double width, double height)
         {
             X = x;
@@ -229,20 +193,10 @@ namespace Xamarin.Forms
             Height = height;
         }
 
-        public Rectangle(Point loc, Size sz) : this(loc.X, loc.Y, sz.Width, sz.Height)
-        {
-        }
-
         public double X { get; set; }
         public double Y { get; set; }
         public double Width { get; set; }
         public double Height { get; set; }
-        public double Left => X;
-        public double Top => Y;
-        public double Right => X + Width;
-        public double Bottom => Y + Height;
-        public Point Location => new Point(X, Y);
-        public Size Size => new Size(Width, Height);
 
         public override string ToString()
             => string.Format(CultureInfo.InvariantCulture, "{{X={0} Y={1} Width={2} Height={3}}}", X, Y, Width, Height);
@@ -260,8 +214,7 @@ namespace Xamarin.Forms
     public enum FontAttributes
     {
         None = 0,
-        Bold = 1 << 0,
-        Italic = 1 << 1
+        Bold = 1 << 0
     }
 
     public enum NamedSize
@@ -287,10 +240,8 @@ namespace Xamarin.Forms
     [TypeConverter(typeof(EasingTypeConverter))]
     public class Easing
     {
-        public static readonly Easing Linear = new Easing(x => x);
         public static readonly Easing SinOut = new Easing(x => Math.Sin(x * Math.PI * 0.5));
         public static readonly Easing SinIn = new Easing(x => 1.0 - Math.Cos(x * Math.PI * 0.5));
-        public static readonly Easing SinInOut = new Easing(x => -Math.Cos(Math.PI * x) / 2.0 + 0.5);
 
         readonly Func<double, double> _easingFunc;
 
@@ -304,17 +255,11 @@ namespace Xamarin.Forms
     public abstract class Brush : Element
     {
         public static Brush Default => new SolidColorBrush(Color.Default);
-
-        public abstract bool IsEmpty { get; }
     }
 
     public class SolidColorBrush : Brush
     {
         public static readonly BindableProperty ColorProperty = BindableProperty.Create(nameof(Color), typeof(Color), typeof(SolidColorBrush), Color.Default);
-
-        public SolidColorBrush()
-        {
-        }
 
         public SolidColorBrush(Color color) => Color = color;
 
@@ -323,8 +268,6 @@ namespace Xamarin.Forms
             get => (Color)GetValue(ColorProperty);
             set => SetValue(ColorProperty, value);
         }
-
-        public override bool IsEmpty => Color.IsDefault;
 
         public override bool Equals(object obj) => obj is SolidColorBrush other && other.Color == Color;
 

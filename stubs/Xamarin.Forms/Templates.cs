@@ -13,13 +13,6 @@ namespace Xamarin.Forms
         {
         }
 
-        internal ElementTemplate(Type type)
-        {
-            if (type == null)
-                throw new ArgumentNullException(nameof(type));
-            LoadTemplate = () => Activator.CreateInstance(type);
-        }
-
         internal ElementTemplate(Func<object> loadTemplate)
             => LoadTemplate = loadTemplate ?? throw new ArgumentNullException(nameof(loadTemplate));
 
@@ -39,10 +32,6 @@ namespace Xamarin.Forms
     public class DataTemplate : ElementTemplate
     {
         public DataTemplate()
-        {
-        }
-
-        public DataTemplate(Type type) : base(type)
         {
         }
 
@@ -77,12 +66,9 @@ namespace Xamarin.Forms
         static readonly BindableProperty ControllerProperty = BindableProperty.CreateAttached("BindableLayoutController", typeof(Controller), typeof(Layout<View>),
             null, defaultValueCreator: b => b is Layout<View> layout ? new Controller(layout) : null);
 
-        public static IEnumerable GetItemsSource(BindableObject b) => (IEnumerable)b.GetValue(ItemsSourceProperty);
-        public static void SetItemsSource(BindableObject b, IEnumerable value) => b.SetValue(ItemsSourceProperty, value);
         public static DataTemplate GetItemTemplate(BindableObject b) => (DataTemplate)b.GetValue(ItemTemplateProperty);
         public static void SetItemTemplate(BindableObject b, DataTemplate value) => b.SetValue(ItemTemplateProperty, value);
         public static DataTemplateSelector GetItemTemplateSelector(BindableObject b) => (DataTemplateSelector)b.GetValue(ItemTemplateSelectorProperty);
-        public static void SetItemTemplateSelector(BindableObject b, DataTemplateSelector value) => b.SetValue(ItemTemplateSelectorProperty, value);
 
         static Controller GetController(BindableObject b) => (Controller)b.GetValue(ControllerProperty);
 

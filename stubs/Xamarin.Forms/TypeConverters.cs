@@ -11,10 +11,6 @@ namespace Xamarin.Forms
     [AttributeUsage(AttributeTargets.All)]
     public sealed class TypeConverterAttribute : Attribute
     {
-        public TypeConverterAttribute() => ConverterTypeName = "";
-
-        public TypeConverterAttribute(string typeName) => ConverterTypeName = typeName;
-
         public TypeConverterAttribute(Type type) => ConverterTypeName = type.AssemblyQualifiedName;
 
         public string ConverterTypeName { get; }
@@ -22,8 +18,6 @@ namespace Xamarin.Forms
 
     public abstract class TypeConverter
     {
-        public virtual bool CanConvertFrom(Type sourceType) => sourceType == typeof(string);
-
         public virtual object ConvertFromInvariantString(string value) => throw new NotSupportedException();
 
         internal static InvalidOperationException CannotConvert(string value, Type type)

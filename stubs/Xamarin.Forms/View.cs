@@ -64,7 +64,6 @@ namespace Xamarin.Forms
     {
         public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(TapGestureRecognizer), null);
         public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(TapGestureRecognizer), null);
-        public static readonly BindableProperty NumberOfTapsRequiredProperty = BindableProperty.Create(nameof(NumberOfTapsRequired), typeof(int), typeof(TapGestureRecognizer), 1);
 
         public event EventHandler Tapped;
 
@@ -78,12 +77,6 @@ namespace Xamarin.Forms
         {
             get => GetValue(CommandParameterProperty);
             set => SetValue(CommandParameterProperty, value);
-        }
-
-        public int NumberOfTapsRequired
-        {
-            get => (int)GetValue(NumberOfTapsRequiredProperty);
-            set => SetValue(NumberOfTapsRequiredProperty, value);
         }
 
         // Internal in Xamarin.Forms (the renderer calls it); public here so the console host can tap: runs the command

@@ -9,8 +9,7 @@ namespace Verion.Presentation.View.Layout.XamarinForms.Controls
     public enum TipoLegenda
     {
         Porcentagem,
-        Valor,
-        Nenhuma
+        Valor
     }
 
     public class BarraProgresso : ContentView

@@ -9,7 +9,6 @@ namespace Xamarin.Forms.Internals
     {
         object FindByName(string name);
         void RegisterName(string name, object scopedElement);
-        void UnregisterName(string name);
     }
 
     public class NameScope : INameScope
@@ -30,8 +29,6 @@ namespace Xamarin.Forms.Internals
                 throw new ArgumentException("An element with the same key already exists in NameScope", nameof(name));
             _names[name] = scopedElement;
         }
-
-        void INameScope.UnregisterName(string name) => _names.Remove(name);
 
         public static INameScope GetNameScope(BindableObject bindable) => (INameScope)bindable.GetValue(NameScopeProperty);
 

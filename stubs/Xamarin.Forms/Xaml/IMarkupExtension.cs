@@ -29,7 +29,6 @@ namespace Xamarin.Forms.Xaml
     public interface IXamlTypeResolver
     {
         Type Resolve(string qualifiedTypeName, IServiceProvider serviceProvider = null);
-        bool TryResolve(string qualifiedTypeName, out Type type);
     }
 
     public interface IReferenceProvider

@@ -6,15 +6,7 @@ namespace Xamarin.Forms.Xaml
 {
     public class XamlParseException : Exception
     {
-        public XamlParseException()
-        {
-        }
-
         public XamlParseException(string message) : this(message, (IXmlLineInfo)null)
-        {
-        }
-
-        public XamlParseException(string message, Exception innerException) : this(message, null, innerException)
         {
         }
 

@@ -33,20 +33,6 @@ namespace Xamarin.Forms.Xaml
         public Type Resolve(string qualifiedTypeName, IServiceProvider serviceProvider = null)
             => XamlTypes.ResolveTypeName(qualifiedTypeName, element, context, false, XmlLineInfo);
 
-        public bool TryResolve(string qualifiedTypeName, out Type type)
-        {
-            try
-            {
-                type = Resolve(qualifiedTypeName);
-                return true;
-            }
-            catch (XamlParseException)
-            {
-                type = null;
-                return false;
-            }
-        }
-
         public object FindByName(string name) => context.FindByName(name);
 
         // Objects of the other XAML loads in progress on this thread (see StaticResourceExtension).
