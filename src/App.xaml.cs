@@ -17,7 +17,7 @@ using Xamarin.Forms.Xaml;
 
 namespace BasicFertil
 {
-    // The composition root: one configuration, the view models (each after the screens it opens) and their screens.
+    // A raiz de composição: uma configuração, os modelos de apresentação (cada um após as telas que abre) e suas telas.
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class App : Application
     {

@@ -9,8 +9,8 @@ using Xamarin.Forms;
 
 namespace BasicFertil.Core.ViewModel
 {
-    // Root's controller and the app's simulation: while Simulando, the tractor runs along its heading at the working speed and
-    // the motor applies the dose over the implement's width, taking the product from the tank; stopping freezes the figures.
+    // O controlador do Root e a simulação do aplicativo: enquanto Simulando, o trator segue seu rumo na velocidade de trabalho e
+    // o motor aplica a dose na largura do implemento, tirando o produto do tanque; parar congela os valores.
     [AddINotifyPropertyChangedInterface]
     public class ControladorDoFertilViewModel
     {
@@ -42,7 +42,7 @@ namespace BasicFertil.Core.ViewModel
 
         public TipoControlador TipoControladorClone => TipoControlador;
 
-        // The simulated receiver starts on a field of Paraná, heading east.
+        // O receptor simulado começa num talhão do Paraná, rumo ao leste.
         public StatusSensorPosicao StatusSensorPosicao { get; } = new StatusSensorPosicao
         {
             Latitude = -25.095,
@@ -60,7 +60,7 @@ namespace BasicFertil.Core.ViewModel
 
         public double PosicaoGPSHeading => StatusSensorPosicao.Heading;
 
-        // kg/ha, ha, ha/h and kg.
+        // kg/ha, ha, ha/h e kg.
         public double DoseAplicada { get; private set; }
 
         public double Area { get; private set; }
@@ -76,8 +76,8 @@ namespace BasicFertil.Core.ViewModel
 
         public ICommand IniciarPararSimulacao { get; }
 
-        // One step of the simulation. The speed ramps up to the working speed (at once when SimularVelocidadeNoStart is on);
-        // the flow follows the demanded one (dose × area per second) with the motor's lag.
+        // Um passo da simulação. A velocidade sobe até a de trabalho (de imediato com SimularVelocidadeNoStart ligado);
+        // a vazão segue a demandada (dose × área por segundo) com o atraso do motor.
         public void Avancar(double segundos)
         {
             var gps = StatusSensorPosicao;

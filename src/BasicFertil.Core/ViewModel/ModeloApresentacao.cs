@@ -19,7 +19,7 @@ namespace BasicFertil.Core.ViewModel
 
         public NavigationController NavigationController { get; }
 
-        // The hardware back button on a page does what its Voltar does.
+        // O botão voltar do aparelho numa página faz o que o seu Voltar faz.
         protected override void AoCancelar() => BtnVoltar.Execute(null);
 
         public ICommand BtnVoltar { get; protected set; }
@@ -31,7 +31,7 @@ namespace BasicFertil.Core.ViewModel
             return Task.CompletedTask;
         }
 
-        // Runs another screen through the NavigationController, with the button that opened it pressed meanwhile.
+        // Executa outra tela pelo NavigationController, com o botão que a abriu pressionado enquanto isso.
         protected async Task<TSaida> AbrirAsync<TEntrada, TSaida>(PresentationModelBase<TEntrada, TSaida> tela, TEntrada entrada,
             NavigationAction acao, Action<EstadosDoBotao> estadoDoBotao = null)
         {

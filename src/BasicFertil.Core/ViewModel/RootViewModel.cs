@@ -13,7 +13,7 @@ using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel
 {
-    // The home page: the left bar switches its three screens; each node opens its popup, pressed while the popup is open.
+    // A página inicial: a barra esquerda troca suas três telas; cada nó abre seu popup, pressionado com o popup aberto.
     public class RootViewModel : ModeloApresentacao<Void, Void>
     {
         public RootViewModel(NavigationController navigationController, ControladorDoFertilViewModel controladorDoFertil,
@@ -100,7 +100,7 @@ namespace BasicFertil.Core.ViewModel
 
         public float TankCurrent { get; private set; }
 
-        // The navigation map: the planned map, perspective, whether it follows the tractor, and its zoom.
+        // O mapa de navegação: o mapa planejado, a perspectiva, se segue o trator e o seu zoom.
         public SessaoUsuario SessaoUsuario { get; }
         public bool GuiderPerspectiva { get; }
         public ViewMode GuideModoNavegacao { get; private set; }
@@ -108,7 +108,7 @@ namespace BasicFertil.Core.ViewModel
         public ICommand IGuideZoom { get; }
         public ICommand IGuideModoNavegacao { get; }
 
-        // The node's parameter ("1" or "2") names the product or motor; the second motor has its own button state.
+        // O parâmetro do nó ("1" ou "2") indica o produto ou motor; o segundo motor tem seu próprio estado de botão.
         ICommand PopUp(ModeloApresentacaoPopUp popUp, Action<EstadosDoBotao> estado, Action<EstadosDoBotao> estadoDoSegundo = null,
             Action<string> produto = null)
         {

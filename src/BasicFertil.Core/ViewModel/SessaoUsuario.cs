@@ -4,7 +4,7 @@ using BasicFertil.Core.ViewModel.Dados;
 
 namespace BasicFertil.Core.ViewModel
 {
-    // The user's session as Root's navigation map reads it: the work plan, whose map is the prescription map of Dose teórica.
+    // A sessão do usuário como o mapa de navegação do Root a lê: o plano de trabalho, cujo mapa é o de prescrição da Dose teórica.
     public class SessaoUsuario
     {
         public SessaoUsuario(ConfiguracaoDoControlador configuracao)

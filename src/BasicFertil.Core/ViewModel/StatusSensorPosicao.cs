@@ -3,7 +3,7 @@ using PropertyChanged;
 
 namespace BasicFertil.Core.ViewModel
 {
-    // The fix of the simulated GPS receiver (velocidade in km/h, heading in degrees, altitude in metres).
+    // A posição do receptor GPS simulado (velocidade em km/h, rumo em graus, altitude em metros).
     [AddINotifyPropertyChangedInterface]
     public class StatusSensorPosicao
     {

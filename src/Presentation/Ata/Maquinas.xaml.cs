@@ -22,7 +22,7 @@ namespace BasicFertil.View.Informacao
             CorteEnderecoPopUp corteEnderecoPopUp)
         {
             BindingContext = ModeloApresentacao = viewModel;
-            // The component area and its buttons, which the C# builders make, under the keys the XAML and the builders read.
+            // A área de componentes e seus botões, feitos pelos construtores em C#, sob as chaves que o XAML e eles leem.
             Resources = new ResourceDictionary
             {
                 { "templateDoMotor", new DataTemplate(CriarFrameDoMotor) },

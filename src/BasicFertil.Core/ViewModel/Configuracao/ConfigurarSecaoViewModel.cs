@@ -39,7 +39,7 @@ namespace BasicFertil.Core.ViewModel.Configuracao
             configuracao.DistanciaEntreGpsAplicacao = NumDistanciaGps;
         }
 
-        // The editors give back the text typed (or the number they got): a text that is no number keeps the value.
+        // Os editores devolvem o texto digitado (ou o número recebido): um texto que não é número mantém o valor.
         static double Numero(object valor, double atual) => valor is string texto
             ? double.TryParse(texto, NumberStyles.Float, CultureInfo.CurrentCulture, out double numero) ? numero : atual
             : Convert.ToDouble(valor, CultureInfo.CurrentCulture);

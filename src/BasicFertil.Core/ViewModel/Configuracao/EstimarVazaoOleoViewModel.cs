@@ -9,7 +9,7 @@ using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Configuracao
 {
-    // Oil flow (L/min) = maximum rpm from the test × the hydraulic motor's displacement (cc) / 1000.
+    // Vazão de óleo (L/min) = rpm máximo do teste × cilindrada do motor hidráulico (cc) / 1000.
     public class EstimarVazaoOleoViewModel : ModeloApresentacao<Void, Void>
     {
         readonly ConfiguracaoDoControlador configuracao;

@@ -6,7 +6,7 @@ using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Configuracao
 {
-    // A configuration page: AoIniciar copies the stored values, Confirmar stores them back and closes, Voltar just closes.
+    // Página de configuração: AoIniciar copia os valores guardados, Confirmar os guarda de volta e fecha, Voltar só fecha.
     public abstract class ModeloApresentacaoDeConfiguracao : ModeloApresentacao<Void, Void>
     {
         protected readonly ConfiguracaoDoControlador configuracao;

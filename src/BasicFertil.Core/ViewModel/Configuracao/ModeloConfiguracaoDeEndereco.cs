@@ -6,7 +6,7 @@ using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Configuracao
 {
-    // An address editor: module and output of the component whose key the opener sets in Componente.
+    // Um editor de endereço: módulo e saída do componente cuja chave quem o abre põe em Componente.
     public abstract class ModeloConfiguracaoDeEndereco : ModeloApresentacaoDeConfiguracao
     {
         protected ModeloConfiguracaoDeEndereco(NavigationController navigationController, ConfiguracaoDoControlador configuracao)

@@ -4,7 +4,7 @@ using PropertyChanged;
 
 namespace BasicFertil.Core.ViewModel.Dados
 {
-    // The app's one configuration: every screen opens with these values and Confirmar stores into them.
+    // A configuração única do aplicativo: toda tela abre com estes valores e Confirmar grava neles.
     [AddINotifyPropertyChangedInterface]
     public class ConfiguracaoDoControlador
     {

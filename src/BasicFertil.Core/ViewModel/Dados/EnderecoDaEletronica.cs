@@ -3,14 +3,14 @@ using PropertyChanged;
 
 namespace BasicFertil.Core.ViewModel.Dados
 {
-    // The electronic address of one component ("Motor 1", "Seção 2", "Disco 1", "Sensor de trabalho 1"...): a row of the
-    // address lists.
+    // O endereço eletrônico de um componente ("Motor 1", "Seção 2", "Disco 1", "Sensor de trabalho 1"...): uma linha das
+    // listas de endereços.
     [AddINotifyPropertyChangedInterface]
     public class EnderecoDaEletronica
     {
         static readonly string[] Tipos = { "Motor", "Seção", "Disco", "Sensor de trabalho", "Produto" };
 
-        // Factory wiring: one module per type of component, the output by the component's number.
+        // Ligação de fábrica: um módulo por tipo de componente, a saída pelo número do componente.
         public EnderecoDaEletronica(string componente)
         {
             int espaco = componente.LastIndexOf(' ');

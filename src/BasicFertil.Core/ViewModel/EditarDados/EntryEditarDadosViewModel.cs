@@ -4,7 +4,7 @@ using Xamarin.Forms;
 
 namespace BasicFertil.Core.ViewModel.EditarDados
 {
-    // The value editor: opens with the value it gets; Confirmar gives back the value edited, Voltar the one it got.
+    // O editor de valor: abre com o valor que recebe; Confirmar devolve o valor editado, Voltar o recebido.
     public class EntryEditarDadosViewModel<TIn, TOut> : ModeloApresentacao<TIn, TOut>
     {
         TIn entrada;

@@ -3,7 +3,7 @@ using PropertyChanged;
 
 namespace BasicFertil.Core.ViewModel.Informacao
 {
-    // A component button of EnderecoDaEletronicaProduto (a motor or a cut section); it shows its number.
+    // Um botão de componente de EnderecoDaEletronicaProduto (um motor ou uma seção de corte); mostra seu número.
     [AddINotifyPropertyChangedInterface]
     public class BotaoDoComponente
     {

@@ -34,18 +34,18 @@ namespace BasicFertil.Core.ViewModel.Informacao
             BtnDisparar = new Command(() => controladorDoFertil.IniciarPararSimulacao.Execute(null));
         }
 
-        // Set when the page opens, so that the controller's template (the component area the page's C# builders make) is built
-        // once the page is loaded, with this run's lists.
+        // Definido ao abrir a página, para que o modelo do controlador (a área de componentes que os construtores em C#
+        // da página montam) seja montado já com a página carregada, com as listas desta execução.
         public ControladorDoFertilViewModel ControladorDoFertilViewModel { get; private set; }
 
         public IList<EnderecoDaEletronica> ListaDeTesteEnderecoEletronica { get; private set; }
         public IList<BotaoDoComponente> Motores { get; private set; }
         public IList<BotaoDoComponente> Cortadores { get; private set; }
 
-        // The product's sensors: one "Testar Endereço Eletrônico" panel.
+        // Os sensores do produto: um painel "Testar Endereço Eletrônico".
         public IList<string> Sensores { get; private set; }
 
-        // The simulation reads the speed; the optional sensors are not part of the configuration.
+        // A simulação lê a velocidade; os sensores opcionais não fazem parte da configuração.
         public bool BtnSensorVelocidade => true;
         public bool BtnSensorPesoOpcional => false;
         public bool BtnSensorDistanciaOpcional => false;

@@ -10,7 +10,7 @@ namespace BasicFertil.Core.ViewModel.PopUp
         public CorteEnderecoPopUpViewModel(NavigationController navigationController, ConfiguracaoDeEnderecoViewModel configuracaoDeEndereco)
             : base(navigationController)
         {
-            // Bound to the Endereço button.
+            // Ligado ao botão Endereço.
             BtnConfigurarEnderecoDisco = new Command(async () =>
             {
                 configuracaoDeEndereco.Componente = Componente;
@@ -18,7 +18,7 @@ namespace BasicFertil.Core.ViewModel.PopUp
             });
         }
 
-        // The cut section whose address the popup opens ("Seção 1"...), set by the page that opens it.
+        // A seção de corte cujo endereço o popup abre ("Seção 1"...), definida pela página que o abre.
         public string Componente { get; set; } = "Seção 1";
 
         public ICommand BtnConfigurarEnderecoDisco { get; }

@@ -5,7 +5,7 @@ using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.PopUp
 {
-    // A warning before a test: true from its confirm button, false from Voltar (also back and a background tap).
+    // Um aviso antes de um teste: true pelo botão de confirmar, false por Voltar (também voltar e toque no fundo).
     public abstract class ModeloApresentacaoAviso : ModeloApresentacao<Void, bool?>
     {
         protected ModeloApresentacaoAviso(NavigationController navigationController) : base(navigationController)

@@ -6,7 +6,7 @@ using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.PopUp
 {
-    // A popup of a chain opened from Root: a popup opens over it, a page closes the whole chain first.
+    // Um popup de uma cadeia aberta do Root: um popup abre sobre ele, uma página antes fecha a cadeia toda.
     public abstract class ModeloApresentacaoPopUp : ModeloApresentacao<Void, Void>
     {
         ModeloApresentacaoPopUp origem;
@@ -35,7 +35,7 @@ namespace BasicFertil.Core.ViewModel.PopUp
             return AbrirAsync(pagina, Void.Value, NavigationAction.Push, estadoDoBotao);
         }
 
-        // The warning popup first; the test page only when it answers true.
+        // Primeiro o popup de aviso; a página de teste só se ele responder true.
         protected async Task AbrirTesteAsync(PresentationModelBase<Void, bool?> aviso, PresentationModelBase<Void, Void> teste,
             Action<EstadosDoBotao> estadoDoBotao)
         {

@@ -12,7 +12,7 @@ namespace BasicFertil.Core.ViewModel.PopUp
             ConfiguracaoEnderecoDiscoViewModel configuracaoEnderecoDisco) : base(navigationController)
         {
             BtnControleDiscoDistribuicao = new Command(async () => await AbrirPaginaAsync(configurarControleDoDiscoDistribuicao, null));
-            // Bound to the Endereço button.
+            // Ligado ao botão Endereço.
             BtnConfiguracaoDeControle = new Command(async () =>
             {
                 configuracaoEnderecoDisco.Componente = "Disco 1";

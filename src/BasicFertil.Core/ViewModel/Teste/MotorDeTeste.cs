@@ -3,8 +3,8 @@ using Xamarin.Forms;
 
 namespace BasicFertil.Core.ViewModel.Teste
 {
-    // The product's hydraulic motor as the tests drive it: a timer of the app's simulation turns it toward a target
-    // rpm and counts its turns; its sensor reads the rpm with a little noise.
+    // O motor hidráulico do produto como os testes o acionam: um timer da simulação do aplicativo o gira rumo a um rpm
+    // alvo e conta suas voltas; seu sensor lê o rpm com um pouco de ruído.
     public class MotorDeTeste
     {
         const double Intervalo = 0.2;
@@ -19,7 +19,7 @@ namespace BasicFertil.Core.ViewModel.Teste
         public double Rpm { get; private set; }
         public double Voltas { get; private set; }
 
-        // passo runs after each step and returns false to stop; aoParar runs once the motor stops, however it stops.
+        // passo roda após cada etapa e retorna false para parar; aoParar roda quando o motor para, seja como for.
         public void Ligar(double rpmAlvo, Func<bool> passo, Action aoParar)
         {
             Parar();

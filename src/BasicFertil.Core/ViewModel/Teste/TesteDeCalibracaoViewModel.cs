@@ -8,8 +8,8 @@ using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Teste
 {
-    // Calibrar turns the motor at the product's test rpm for its test turns; the weight collected over the turns made
-    // is the calibration value (kg per turn), which Confirmar stores in the product's configuration.
+    // Calibrar gira o motor no rpm de teste do produto pelas suas voltas de teste; o peso coletado sobre as voltas dadas
+    // é o valor da calibração (kg por volta), que Confirmar grava na configuração do produto.
     public class TesteDeCalibracaoViewModel : ModeloApresentacao<Void, Void>
     {
         readonly ConfiguracaoDoControlador configuracao;

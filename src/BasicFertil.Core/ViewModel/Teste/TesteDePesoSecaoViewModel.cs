@@ -8,8 +8,8 @@ using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Teste
 {
-    // Testar turns the motor at the calibration test's rpm until the product delivered (turns × calibration value)
-    // reaches the desired weight.
+    // Testar gira o motor no rpm do teste de calibração até o produto entregue (voltas × valor da calibração)
+    // atingir o peso desejado.
     public class TesteDePesoSecaoViewModel : ModeloApresentacao<Void, Void>
     {
         readonly ConfiguracaoDoControlador configuracao;

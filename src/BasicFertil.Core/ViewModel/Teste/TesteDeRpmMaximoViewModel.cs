@@ -9,8 +9,8 @@ using Void = Verion.Void;
 
 namespace BasicFertil.Core.ViewModel.Teste
 {
-    // Testar opens the motor's valve to its maximum opening and follows the rpm read until Parar; the highest reading
-    // is the maximum rpm, stored for the oil flow estimate.
+    // Testar abre a válvula do motor até a abertura máxima e acompanha o rpm lido até Parar; a maior leitura
+    // é o rpm máximo, guardado para a estimativa da vazão de óleo.
     public class TesteDeRpmMaximoViewModel : ModeloApresentacao<Void, Void>
     {
         readonly ConfiguracaoDoControlador configuracao;
