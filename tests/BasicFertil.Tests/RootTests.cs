@@ -157,7 +157,7 @@ namespace BasicFertil.Tests
             Assert.Contains("(FollowVehicle)", d.Executar("tap Fixar"));
         }
 
-        // 20 s at 9 km/h over 10 m: 0,05 ha, 9 ha/h; the flow has caught up with 200 kg/ha and the tank lost what was applied.
+        // 20 s at 9 km/h over two 5 m sections: 0,05 ha, 9 ha/h; the flow has caught up with 200 kg/ha and the tank lost what was applied.
         [Fact]
         public void SimulacaoAplicaADoseNaLarguraETiraDoTanque()
         {
@@ -165,7 +165,8 @@ namespace BasicFertil.Tests
             {
                 SimularVelocidadeNoStart = true,
                 VelocidadeTeoricaDeTrabalho = 9,
-                TamanhoDasSecoes = 10,
+                QuantidadeDeSecoes = 2,
+                TamanhoDasSecoes = 5,
                 DoseTeorica = 200
             };
             var controlador = new ControladorDoFertilViewModel(configuracao);

@@ -89,7 +89,7 @@ namespace BasicFertil.Core.ViewModel
             gps.Longitude += metros * Math.Sin(rumo) / (MetrosPorGrauDeLatitude * Math.Cos(gps.Latitude * Math.PI / 180));
             gps.DataHora = DateTime.Now;
 
-            double hectares = metros * Configuracao.TamanhoDasSecoes / 10000;
+            double hectares = metros * Configuracao.TamanhoDasSecoes * Configuracao.QuantidadeDeSecoes / 10000;
             vazao += (Configuracao.DoseTeorica * hectares / segundos - vazao) * (1 - Math.Exp(-segundos / ConstanteDeTempoDoMotor));
             double aplicado = Math.Min(vazao * segundos, Configuracao.QuantidadeNoTanque);
             Configuracao.QuantidadeNoTanque -= aplicado;
