@@ -9,6 +9,7 @@ using Verion.Presentation.View.Factory.XamarinForms;
 using Verion.Presentation.View.Home;
 using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
+using Void = Verion.Void;
 
 namespace BasicFertil.View
 {
@@ -24,7 +25,7 @@ namespace BasicFertil.View
             return await Task.FromResult(Void.Instance);
         }
 
-        protected override async Task<Void> Start(UserProduit parentValues)
+        protected async Task<Void> Start(UserProduit parentValues)
         {
             await Init(parentValues);
 

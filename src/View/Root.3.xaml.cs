@@ -10,6 +10,7 @@ using Verion.Presentation.View.UseCase;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Void = Verion.Void;
 
 namespace BasicFertil.View
 {
@@ -25,7 +26,7 @@ namespace BasicFertil.View
             
         }
 
-        protected override async Task<Void> Start(RootViewModel parentValues)
+        protected async Task<Void> Start(RootViewModel parentValues)
         {
             this.parentValues = parentValues;
 

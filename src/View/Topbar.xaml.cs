@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
+using Void = Verion.Void;
 
 namespace BasicFertil.View
 {
@@ -22,7 +23,7 @@ namespace BasicFertil.View
             this.AddGestureRecognizer(GestureRecognizer.Tapped, Tapped);
         }
 
-        protected override async Task<Void> Start(UseCaseViewModel parentValues)
+        protected async Task<Void> Start(UseCaseViewModel parentValues)
         {
 
             this.use = parentValues.use;

@@ -55,6 +55,14 @@ namespace BasicFertil.Tests
             Assert.Contains("150,00 – 250,50", Importar(d, shp));
             d.Executar("tap Confirmar");
             Assert.Contains("150,00 – 250,50", d.Executar("tap BtnDoseTeorica"));
+
+            // A damaged file leaves the map empty, with no error.
+            var danificado = Path.Combine(pasta, "danificado.shp");
+            File.WriteAllText(danificado, "x");
+            File.WriteAllText(Path.ChangeExtension(danificado, ".dbf"), "x");
+            var tela = Importar(d, danificado);
+            Assert.DoesNotContain("erro:", tela);
+            Assert.DoesNotContain("150,00 – 250,50", tela);
         }
 
         // The dose is the numeric field DOSE or TAXA (any case), else the first numeric field.

@@ -6,6 +6,7 @@ using BasicFertil.Core.ViewModel.Dados;
 using BasicFertil.View;
 using BasicFertil.View.PopUp;
 using Host;
+using Xamarin.Forms;
 using Xunit;
 using static BasicFertil.Tests.Telas;
 
@@ -25,6 +26,8 @@ namespace BasicFertil.Tests
             Assert.Contains("[1] Configuração → ModeloApresentacao.BtnTelaConfiguracao {#323232}", tela);
             Assert.Contains("(imagem icone_operacao_selecionado)", tela);
             Assert.Contains("ha/h", tela);
+            var conversor = (IValueConverter)((Root)d.Aplicativo.MainPage.Navigation.NavigationStack[0]).Resources["ConverterCorBackGroundBarraEsquerda"];
+            Assert.Equal(Color.FromHex("#789720"), conversor.Convert(EnumTelaRoot.Operacao, typeof(Color), EnumTelaRoot.Operacao, null));
 
             tela = d.Executar("tap btnTelaNavegacao");
             Assert.Contains("[3] Navegação → ModeloApresentacao.BtnTelaNavegacao {#789720}", tela);

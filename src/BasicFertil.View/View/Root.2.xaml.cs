@@ -10,8 +10,9 @@ namespace BasicFertil.View
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Void, Void>
     {
-        void OnBindingContextChanged()
+        protected override void OnBindingContextChanged()
         {
+            base.OnBindingContextChanged();
             object[] parentValues = new object[] { CameraConteiner.Root, NavigationConteiner.Root };
             bool hasParentValuesChanged = false;
             for (int index = 0; index < parentValues.Length; index++)

@@ -17,9 +17,9 @@ namespace BasicFertil.Conversor
                 originalValues[1] = values[1] ?? 0.0;
                 originalValues[2] = values[2];
 
-                double? value1 = (double)originalValues[0];
-                double? value2 = (double)originalValues[1];
-                double? value3 = (double?)originalValues[2];
+                double? value1 = originalValues[0] is IConvertible v1 ? System.Convert.ToDouble(v1) : 1.0;
+                double? value2 = originalValues[1] is IConvertible v2 ? System.Convert.ToDouble(v2) : 0.0;
+                double? value3 = originalValues[2] is IConvertible v3 ? System.Convert.ToDouble(v3) : (double?)null;
 
                 resultado = value2 / value1 * value3;
             }

@@ -81,13 +81,13 @@ namespace BasicFertil.Conversor
                 switch (enumTelaParametro)
                 {
                     case EnumTelaRoot.Operacao:
-                        return enumTelaRoot == enumTelaParametro ? this.corOperacaoTrue : corOperacaoFalse;
+                        return Color.FromHex(enumTelaRoot == enumTelaParametro ? this.corOperacaoTrue : corOperacaoFalse);
                     case EnumTelaRoot.Configuracao:
-                        return enumTelaRoot == enumTelaParametro ? this.corConfiguracaoTrue : corConfiguracaoFalse;
+                        return Color.FromHex(enumTelaRoot == enumTelaParametro ? this.corConfiguracaoTrue : corConfiguracaoFalse);
                     case EnumTelaRoot.Navegacao:
-                        return enumTelaRoot == enumTelaParametro ? this.corNavegacaoTrue : corNavegacaoFalse;
+                        return Color.FromHex(enumTelaRoot == enumTelaParametro ? this.corNavegacaoTrue : corNavegacaoFalse);
                     default:
-                        return this.corOperacaoTrue;
+                        return Color.FromHex(this.corOperacaoTrue);
                 }
             }
             else

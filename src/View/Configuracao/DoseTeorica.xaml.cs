@@ -81,11 +81,18 @@ namespace BasicFertil.View.Configuracao
 
             if (resultShape != null && resultAttributes != null)
             {
-                var streamShape = await resultShape.OpenReadAsync().WithSync();
-                var streamAttributes = await resultAttributes.OpenReadAsync().WithSync();
-                var shapeMap = ShapefileParser.ReadShapeFile(streamShape, streamAttributes, out DbfReadSession session);
-                ShapeUI.LoadShapefile(shapeMap);
-                ShapeUI.Centralize();
+                try
+                {
+                    var streamShape = await resultShape.OpenReadAsync().WithSync();
+                    var streamAttributes = await resultAttributes.OpenReadAsync().WithSync();
+                    var shapeMap = ShapefileParser.ReadShapeFile(streamShape, streamAttributes, out DbfReadSession session);
+                    ShapeUI.LoadShapefile(shapeMap);
+                    ShapeUI.Centralize();
+                }
+                catch (Exception)
+                {
+                    // Um arquivo que não abre ou não é um shapefile válido deixa o mapa vazio.
+                }
             }
         }
 

@@ -49,7 +49,7 @@ namespace BasicFertil.View.Configuracao {
 					Placeholder = ListaTextos.DoseTeoricaDose2,
 					StyleClass = new List<string>{ "TextNumericEntry"}
 				};
-				NumDoseTeorica2.SetBinding(NumericEntry.NumberProperty, new Binding("ModeloApresentacao.NumDoseTeorica", source: BuscarReferencia("DoseTeoricaView")));
+				NumDoseTeorica2.SetBinding(NumericEntry.NumberProperty, new Binding("ModeloApresentacao.NumDoseTeorica2", source: BuscarReferencia("DoseTeoricaView")));
 				Frame NumDoseTeorica2Entry = new Frame
 				{
 					StyleClass = new List<string>{ "FrameDoEntry"},
