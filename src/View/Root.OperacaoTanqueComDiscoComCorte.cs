@@ -3,6 +3,7 @@ using BasicFertil.Core.Estados;
 using BasicFertil.Traducao;
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Verion.Mathematics.Infrastructure;
 using Verion.Presentation.View.Components.XamarinForms;
 using Verion.Presentation.View.Layout.XamarinForms.Controls;

@@ -9,6 +9,8 @@ using Verion.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesPower;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System;
+using Verion;
+using Verion.Presentation.View;
 using Verion.Presentation.View.UseCase;
 
 namespace BasicFertil.View

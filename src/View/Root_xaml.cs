@@ -12,11 +12,16 @@ using BasicFertil.SeletorDeTemplate;
 using BasicFertil.Conversor;
 using BasicFertil.View.PopUp;
 
+using Verion;
+using Verion.Presentation;
 using Verion.Presentation.View;
 using Verion.Presentation.View.UseCase;
 
 namespace BasicFertil.View
 {
+    /// <summary>
+    /// The root page.
+    /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
     [XamlFilePath("View\\Root.xaml")]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
