@@ -21,7 +21,7 @@ namespace BasicFertil.View
     public partial class Root
     {
         #region Template de configuração do produto
-        private Grid CriarTemplateConfiguracaoProduto()
+        private Grid CriarTemplateConfiguracaoComCorte()
         {
             var painelProduto = new Grid
             {

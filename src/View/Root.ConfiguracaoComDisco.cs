@@ -17,7 +17,7 @@ namespace BasicFertil.View
 {
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Void, Void>
     {
-        private Grid CriarLayoutConfiguracaoProduto()
+        private Grid CriarTemplateConfiguracaoComDisco()
         {
             var frmBtnTanque = NaCelula(new Frame
             {

@@ -30,7 +30,7 @@ namespace BasicFertil.View
 
         #region Template de configuracao
 
-        internal Grid CriarTemplateConfiguracao()
+        internal Grid CriarTemplateConfiguracaoComDiscoComCorte()
         {
             // Cartao do produto
             var frmBtnTanque = new Frame

@@ -16,7 +16,7 @@ namespace BasicFertil.View
         System.IDisposable,
         Verion.Presentation.View.PresenterHandle
     {
-        private Grid CriarTemplateRoot()
+        private Grid CriarTemplateConfiguracaoDoisMotores()
         {
             var rootView = this.FindByName<object>("RootView");
 

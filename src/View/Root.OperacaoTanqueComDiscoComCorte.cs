@@ -16,7 +16,7 @@ namespace BasicFertil.View
 {
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
-        private Frame CriarLayoutOperacaoTanque()
+        private Frame CriarTemplateOperacaoTanqueComDiscoComCorte()
         {
             var frmOperacaoTanque = new Frame
             {

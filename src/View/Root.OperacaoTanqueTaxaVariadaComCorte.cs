@@ -13,7 +13,7 @@ namespace BasicFertil.View
 {
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
-        private Grid CriarConteudoTemplateOperacao()
+        private Grid CriarTemplateOperacaoTanqueTaxaVariadaComCorte()
         {
             var tankSpreader = new TankSpreaderUI { StyleId = "tankSpreader" };
             Grid.SetRow(tankSpreader, 1);

@@ -15,7 +15,7 @@ namespace BasicFertil.View
 {
     public partial class Root : ContentPage, PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
-        private sealed partial class m : ComponentScope
+        private sealed partial class OperacaoTanqueTaxaVariadaComDiscoComCorte : ComponentScope
         {
             internal object LoadDataTemplate()
             {

@@ -20,7 +20,7 @@ namespace BasicFertil.View
         ContentPage,
         PresenterBase<RootViewModel, Verion.Void, Verion.Void>
     {
-        private Grid CriarAreaDeOperacao()
+        private Grid CriarTelaNavegacao()
         {
             var mapa = new ShapeFromResourceUI
             {

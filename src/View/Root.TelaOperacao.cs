@@ -7,7 +7,7 @@ namespace BasicFertil.View {
 
     public partial class Root : global::Xamarin.Forms.ContentPage, global::Verion.Presentation.View.UseCase.PresenterBase<global::BasicFertil.Core.ViewModel.RootViewModel, global::Verion.Void, global::Verion.Void>, global::Verion.Presentation.View.PresenterHandle {
 
-        private sealed partial class p : ComponentScope {
+        private sealed partial class TelaOperacao : ComponentScope {
 
             internal object LoadDataTemplate() {
                 var rootView = BuscarPorNome("RootView");

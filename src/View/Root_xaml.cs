@@ -108,8 +108,8 @@ namespace BasicFertil.View
             ProdutoConfiguracaoAvancadaPopUp = produtoConfiguracaoAvancadaPopUp;
             this.BindingContext = ModeloApresentacao = viewModel;
             InitializeComponent();
-            rootTemplateSelector.Operacao = TemplateOperacao = new DataTemplate(new p { parentValues = new object[] { this }, root = this }.LoadDataTemplate);
-            rootTemplateSelector.Navegacao = TemplateNavegacao = new DataTemplate(CriarAreaDeOperacao);
+            rootTemplateSelector.Operacao = TemplateOperacao = new DataTemplate(new TelaOperacao { parentValues = new object[] { this }, root = this }.LoadDataTemplate);
+            rootTemplateSelector.Navegacao = TemplateNavegacao = new DataTemplate(CriarTelaNavegacao);
             JuntarModelosDoControlador();
             // O cartão do controlador foi escolhido no InitializeComponent, antes de juntar os modelos: a tela é montada de novo.
             var tela = ((Grid)Content).Children.OfType<Verion.Presentation.View.Layout.XamarinForms.Controls.ContentPresenter>().Single();
@@ -122,21 +122,21 @@ namespace BasicFertil.View
         private void JuntarModelosDoControlador()
         {
             var configuracao = (ControladorFertilTemplateSelector)Resources["configuracaoTemplateSelector"];
-            configuracao.DoseComDisco = configuracao.TaxaVariadaComDisco = new DataTemplate(CriarLayoutConfiguracaoProduto);
-            configuracao.DoseComCorte = configuracao.TaxaVariadaComCorte = new DataTemplate(CriarTemplateConfiguracaoProduto);
-            configuracao.DoseComDoisMotores = configuracao.TaxaVariadaComDoisMotores = new DataTemplate(CriarTemplateRoot);
-            configuracao.DoseComDiscoComCorte = configuracao.TaxaVariadaComDiscoComCorte = new DataTemplate(CriarTemplateConfiguracao);
+            configuracao.DoseComDisco = configuracao.TaxaVariadaComDisco = new DataTemplate(CriarTemplateConfiguracaoComDisco);
+            configuracao.DoseComCorte = configuracao.TaxaVariadaComCorte = new DataTemplate(CriarTemplateConfiguracaoComCorte);
+            configuracao.DoseComDoisMotores = configuracao.TaxaVariadaComDoisMotores = new DataTemplate(CriarTemplateConfiguracaoDoisMotores);
+            configuracao.DoseComDiscoComCorte = configuracao.TaxaVariadaComDiscoComCorte = new DataTemplate(CriarTemplateConfiguracaoComDiscoComCorte);
             configuracao.DoseComDiscoComDoisMotores = configuracao.TaxaVariadaComDiscoComDoisMotores =
                 new DataTemplate(CriarTemplateConfiguracaoDoisMotoresComDisco);
 
             var operacao = (ControladorFertilTemplateSelector)Resources["operacaoTemplateSelector"];
             operacao.Dose = operacao.DoseComDoisMotores = operacao.TaxaVariada = operacao.TaxaVariadaComDoisMotores = CriarTemplateOperacaoTanque();
             operacao.DoseComCorte = new DataTemplate(CriarTemplateOperacaoTanqueComCorte);
-            operacao.TaxaVariadaComCorte = new DataTemplate(CriarConteudoTemplateOperacao);
+            operacao.TaxaVariadaComCorte = new DataTemplate(CriarTemplateOperacaoTanqueTaxaVariadaComCorte);
             operacao.DoseComDisco = operacao.DoseComDiscoComDoisMotores = operacao.TaxaVariadaComDisco = operacao.TaxaVariadaComDiscoComDoisMotores =
                 new DataTemplate(CriarTemplateOperacaoTanqueComDisco);
-            operacao.DoseComDiscoComCorte = new DataTemplate(CriarLayoutOperacaoTanque);
-            operacao.TaxaVariadaComDiscoComCorte = new DataTemplate(new m { root = this }.LoadDataTemplate);
+            operacao.DoseComDiscoComCorte = new DataTemplate(CriarTemplateOperacaoTanqueComDiscoComCorte);
+            operacao.TaxaVariadaComDiscoComCorte = new DataTemplate(new OperacaoTanqueTaxaVariadaComDiscoComCorte { root = this }.LoadDataTemplate);
         }
 
         public void Dispose()
