@@ -1,7 +1,6 @@
 // Stand-in for Xamarin.Forms (Xamarin.Forms.TypeConverter, TypeConverterAttribute and the converters of the common value
 // types: Color, Thickness, LayoutOptions, font size and attributes, string lists, Easing): a plain working replacement.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;

@@ -1,7 +1,6 @@
 // Stand-in for Xamarin.Forms (finding XAML among manifest resources; ResourceDictionary Source="..." loading).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
