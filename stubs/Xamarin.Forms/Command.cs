@@ -15,7 +15,7 @@ namespace Xamarin.Forms
             _execute = execute ?? throw new ArgumentNullException(nameof(execute));
         }
 
-        public Command(Action execute) : this(execute == null ? (Action<object>)null : o => execute())
+        public Command(Action execute) : this(execute == null ? null : o => execute())
         {
         }
 
@@ -25,7 +25,7 @@ namespace Xamarin.Forms
         }
 
         public Command(Action execute, Func<bool> canExecute)
-            : this(execute == null ? (Action<object>)null : o => execute(), canExecute == null ? (Func<object, bool>)null : o => canExecute())
+            : this(execute == null ? null : o => execute(), canExecute == null ? null : o => canExecute())
         {
         }
 

@@ -6,7 +6,7 @@ namespace Xamarin.Forms.Xaml
 {
     public class XamlParseException : Exception
     {
-        public XamlParseException(string message) : this(message, (IXmlLineInfo)null)
+        public XamlParseException(string message) : this(message, null)
         {
         }
 
