@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using NetTopologySuite.Features;
-using NetTopologySuite.IO.Esri;
 using NetTopologySuite.IO.Esri.Dbf.Fields;
 using Verion.Mathematics.Infrastructure.Shapefile.DBase;
 
