@@ -1,5 +1,4 @@
 using System.Globalization;
-using BasicFertil.Core.ViewModel;
 using BasicFertil.View;
 using Host;
 using Xunit;

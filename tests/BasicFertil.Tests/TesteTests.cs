@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Text.RegularExpressions;
-using BasicFertil.Core.ViewModel.Dados;
 using BasicFertil.View;
 using BasicFertil.View.Teste;
 using Host;
