@@ -19,7 +19,7 @@ namespace BasicFertil.Conversor
 
                 double? value1 = originalValues[0] is IConvertible v1 ? System.Convert.ToDouble(v1) : 1.0;
                 double? value2 = originalValues[1] is IConvertible v2 ? System.Convert.ToDouble(v2) : 0.0;
-                double? value3 = originalValues[2] is IConvertible v3 ? System.Convert.ToDouble(v3) : (double?)null;
+                double? value3 = originalValues[2] is IConvertible v3 ? System.Convert.ToDouble(v3) : null;
 
                 resultado = value2 / value1 * value3;
             }

@@ -26,7 +26,7 @@ namespace BasicFertil.View
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.FillAndExpand,
-                ShowVehiclex = true
+                ShowVehicle = true
             };
             Grid.SetRow(mapa, 0);
             Grid.SetRowSpan(mapa, 5);

@@ -24,6 +24,6 @@ namespace BasicFertil.View.Avaliacao
         }
 
         public System.Threading.Tasks.Task<Void> RunAsync(Void input, PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default) =>
-            ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            ModeloApresentacao.RunAsync(input, context, cancellationToken);
     }
 }

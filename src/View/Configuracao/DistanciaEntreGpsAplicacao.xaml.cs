@@ -25,7 +25,7 @@ namespace BasicFertil.View.Configuracao
 
         public Task<object> RunAsync(object input, PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default)
         {
-            return ((PresentationModelBase<object, object>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
 
         string PresenterHandle.Title => Title;

@@ -24,19 +24,19 @@ namespace BasicFertil.View.PopUp
         public AvisoVazaoDeOleoCilindradaPopUpViewModel ModeloApresentacao { get; }
 
         public Task<Void> RunAsync (Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default) =>
-            ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            ModeloApresentacao.RunAsync(input, context, cancellationToken);
         
         string PresenterHandle.Title => Title;
 
         protected override bool OnBackButtonPressed()
         {
-            ((ModeloApresentacao<Void, Void>)ModeloApresentacao).BtnVoltar.Execute(null);
+            ModeloApresentacao.BtnVoltar.Execute(null);
             return base.OnBackButtonPressed();
         }
 
         protected override bool OnBackgroundClicked()
         {
-            ((ModeloApresentacao<Void, Void>)ModeloApresentacao).BtnVoltar.Execute(null);
+            ModeloApresentacao.BtnVoltar.Execute(null);
             return base.OnBackgroundClicked();
         }
     }

@@ -26,7 +26,7 @@ namespace BasicFertil.View.PopUp
 
         public System.Threading.Tasks.Task<Void> RunAsync(Void input, PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default)
         {
-            return (ModeloApresentacao as PresentationModelBase<Void, Void>).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
 
         protected override bool OnBackButtonPressed()

@@ -21,7 +21,7 @@ namespace BasicFertil.View.PopUp
 
         public MotorRootPopUpViewModel ModeloApresentacao { get; }
 
-        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default) => ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default) => ModeloApresentacao.RunAsync(input, context, cancellationToken);
 
         #region IDispose Support
 

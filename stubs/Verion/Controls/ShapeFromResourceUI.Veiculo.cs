@@ -32,7 +32,7 @@ namespace Verion.Presentation.View.Components.XamarinForms
         readonly Xamarin.Forms.Label veiculo = new Xamarin.Forms.Label();
         bool showVehicle;
 
-        public bool ShowVehiclex
+        public bool ShowVehicle
         {
             get => showVehicle;
             set
@@ -76,7 +76,7 @@ namespace Verion.Presentation.View.Components.XamarinForms
         {
             if (veiculo.Parent == null && Content is StackLayout rotulos)
                 rotulos.Children.Add(veiculo);
-            veiculo.IsVisible = ShowVehiclex;
+            veiculo.IsVisible = ShowVehicle;
             veiculo.Text = string.Format(CultureInfo.CurrentCulture, "Veículo: {0:N6}; {1:N6} rumo {2:N0}° ({3}{4})",
                 Position.Y, Position.X, Rotation, ViewMode, Perspective ? ", 3D" : "");
         }
